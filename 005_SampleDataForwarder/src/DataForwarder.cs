@@ -110,7 +110,7 @@ namespace SampleDataForwarder
         public Listener()
         {
             commandList = new List<ECUCommand>();
-            commandList.Add(ECUCommand.ReadCommand);
+            commandList.Add(ECUCommand.ReadEEPROM);
         }
 
         public List<ECUCommand> GetListeningCommands()

@@ -318,10 +318,9 @@ namespace PribeRa
 					}
 				}
 			}
-			// For example, 70 bytes gives 70/32 = 2 areas. The remainder test below is on the area
-			// count, not on the bytes, so 2 stays 2 while 1 becomes 2.
+			// For example, 70 bytes gives 70/32 = 2 areas, and the remainder makes it 3.
 			numReadAreas=(ushort)(roa/readAreaSize);
-			if(numReadAreas%readAreaSize!=0) numReadAreas++;
+			if(roa%readAreaSize!=0) numReadAreas++;
 			ra=(ushort)(numReadAreas*readAreaSize);
 			if(ra>maxRAM)maxRAM=ra;
 			// The buffer is reallocated only when it needs to grow, which clears the old bytes.

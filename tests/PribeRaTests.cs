@@ -1,0 +1,33 @@
+using System.Collections;
+using System.IO;
+using PribeRa;
+using Xunit;
+
+namespace CalroRen.Tests
+{
+    public class PribeRaTests
+    {
+        [Fact]
+        public void EncryptedSettingsFileReadsBackThroughTheRuntimeDataParser()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string plain = Path.Combine(dir, "trtdata.csv"), enc = Path.Combine(dir, "trtdata.enc");
+            File.WriteAllText(plain, "# test\n[VERSION=1.0]\n\"RPM\", rtRPM15, 2, MAINRPM, DASH_RPM\n\"Load\", rtLoad, 1, LOAD, DASH_LOAD\n");
+
+            new IxdeLio().EncryptFile(plain, enc);
+            Assert.NotEqual(File.ReadAllBytes(plain), File.ReadAllBytes(enc));
+            Assert.Equal(File.ReadAllText(plain), new IxdeLio().DecryptFile(enc).ReadToEnd());
+
+            var rtd = new RuntimeData();
+            Assert.True(rtd.LoadRTD(enc));
+            Assert.True(rtd.VerifyRTDVersion(1.0));
+            double ver = 1.0;
+            ArrayList items = rtd.InitRTDList(ref ver, out ushort areas);
+            Assert.Equal(2, items.Count);
+            Assert.Equal(2, ((RuntimeDataItem)items[1]).ZeroBasedOffset);
+            Assert.Equal(1, areas);
+            Directory.Delete(dir, true);
+        }
+    }
+}
