@@ -114,7 +114,7 @@ namespace WolfECUEmulator
 		public static void Main(string[] args)
 		{
 			ChannelServices.RegisterChannel(new HttpChannel(65100), false);
-			RemotingServices.Marshal(new Emulator(args.Length > 0 ? args[0] : "5.30", args.Length > 1 ? args[1] : "V53 Emulated ECU"), "foyoec");
+			RemotingServices.Marshal(new Emulator(args.Length > 0 ? args[0] : "5.1", args.Length > 1 ? args[1] : "V51 Emulated ECU"), "foyoec");
 			Console.WriteLine("ECU emulator serving http://localhost:65100/foyoec");
 			Thread.Sleep(Timeout.Infinite);
 		}

@@ -1,0 +1,60 @@
+using System.Collections;
+using System.IO;
+using System.Linq;
+using PribeRa;
+using Xunit;
+
+namespace CalroRen.Tests
+{
+    public class DataFilesTests
+    {
+        static string DataDir()
+        {
+            var d = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
+            return Path.Combine(d.FullName, "007_CalroRen", "data");
+        }
+
+        static ArrayList LoadShippedRTD(RuntimeData rtd, out double ver, out ushort areas)
+        {
+            string dir = DataDir(), enc = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            new IxdeLio().EncryptFile(Path.Combine(dir, "trtdata.csv"), enc);
+            Assert.True(rtd.LoadRTD(enc));
+            File.Delete(enc);
+            // The program starts InitRTDList from the tapp.cfg version; the file must hold that version.
+            ver = double.Parse(File.ReadAllLines(Path.Combine(dir, "tapp.cfg")).First(l => l.StartsWith("VERSION=")).Substring(8));
+            Assert.True(rtd.VerifyRTDVersion(ver));
+            return rtd.InitRTDList(ref ver, out areas);
+        }
+
+        [Fact]
+        public void ShippedRuntimeDataGivesTheDashboardItsValues()
+        {
+            var rtd = new RuntimeData();
+            LoadShippedRTD(rtd, out double ver, out ushort areas);
+            Assert.Equal(1, areas);
+
+            byte[] block = new byte[32];
+            block[0] = 0x0F; block[1] = 0xA0; block[3] = 89; block[4] = 128; block[5] = 138; block[20] = 154;
+            RuntimeDataValues v = rtd.ConvertValues(new RuntimeDataReadState(0, block));
+            rtd.ConvertValues(new RuntimeDataReadState(726, new byte[] { 98 }));
+            Assert.Equal(4000, v.RPM);
+            Assert.Equal(57.5, v.Load);
+            Assert.Equal(25, v.AirTemp);
+            Assert.Equal(90, v.EngTemp);
+            Assert.Equal(13.8, v.Battery);
+            Assert.Equal(0.98, v.AFR);
+        }
+
+        [Fact]
+        public void DatalogDefaultChartOffsetsHaveItemsWithContextText()
+        {
+            ArrayList items = LoadShippedRTD(new RuntimeData(), out double ver, out ushort areas);
+            // Default chart channels of a Version 5 unit (frmColorChooser): rpm, load, afr, engine temp, boost, throttle.
+            foreach (int offset in new[] { 0, 4, 726, 20, 6, 18 })
+            {
+                Assert.Contains(items.Cast<RuntimeDataItem>(), i => i.ZeroBasedOffset == offset && i.ContextText != null && i.Routing != null);
+            }
+        }
+    }
+}
