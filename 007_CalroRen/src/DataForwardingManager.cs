@@ -124,8 +124,8 @@ namespace CalroRen
                 if(forwarder.Active && forwarder.Listener.IsListeningFor(stream.ecuCommand.commandID))
                 {
                     byte[] data = null;
-                    // The interpreter fills data by ref; it starts null and may stay null.
-                    forwarder.Interpreter.ProcessData(stream, ref data);
+                    // The interpreter fills data through out.
+                    forwarder.Interpreter.ProcessData(stream, out data);
 
                     if (!forwarder.Broadcaster.SendData(data))
                     {

@@ -13,17 +13,11 @@ using AxAcroPDFLib;
 using C1.Win.C1FlexGrid;
 using GALDALOR.Instruments;
 
-using CalroRen.Dldr;
 using HS_MRU;
-using WolfPCComms;
 using PribeRa;
 using CalroRen.ElbeTra;
 using CalroRen.Util;
-using CalroRen.ATDispatcher;
-using CalroRen.AdditionalForms;
-using IXLSFileOperations;
 
-using IMLFileOperations = CalroRen.Transform.IMLFileOperations;
 
 namespace CalroRen {
     /// <summary>

@@ -153,7 +153,7 @@ namespace CalroRen {
 
     IntPtr m_hFile = System.IntPtr.Zero;
     ushort rtBaseAddress = 0;
-    public ECUDataForwarder.DataForwardingManager dataForwardManager;
+    public DataForwardingManager dataForwardManager;
 
     static byte UpdateMap_After_Download_For_SelfTune = 0;
     public static byte UpdateMap_After_Download_For_SelfTune_Static { get { return UpdateMap_After_Download_For_SelfTune; } set { UpdateMap_After_Download_For_SelfTune = value; } }

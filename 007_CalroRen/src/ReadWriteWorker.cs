@@ -10,7 +10,6 @@ using System.Runtime.Remoting.Channels.Http;
 using PribeRa;
 using WolfECUEmulator;
 
-using CalroRen.Forwarding;
 
 namespace CalroRen
 {

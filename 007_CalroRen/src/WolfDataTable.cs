@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using CMISCommon;
 using ExtendedDotNET.Controls;
 using PribeRa;
 using C1.Win.C1Chart;

@@ -230,7 +230,7 @@ namespace CalroRen
                 boost = 6;
                 tpos = 18;
             }
-            else if (fv == PribeRaFile.FileVersion.vGALRILOR)
+            else if (fv == PribeRaFile.FileVersion.V4)
             {
                 rpm = 0;
                 load = 2;

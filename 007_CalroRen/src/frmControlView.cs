@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CalroRen.Util;
 using PribeRa;
-using PribeRa.UTILS;
 
 namespace CalroRen
 {

@@ -5,7 +5,6 @@ using C1.Win.C1Chart;
 using C1.Win.C1Chart3D;
 using C1.Win.C1FlexGrid;
 using PribeRa;
-using CalroRen.WolfDashboards;
 using GALDALOR.Instruments;
 
 namespace CalroRen

@@ -360,10 +360,10 @@ namespace CalroRen
             // The starting boost ceiling is applied before any reading arrives, so the boost
             // display has a range from the moment it opens.
             this.UpdatePsiBoostMax(this.max_recorded_boost);
-            // Only the V550_Std file version keeps the vehicle speed readout, the high/low aux
+            // Only the V5 file version keeps the vehicle speed readout, the high/low aux
             // outputs, aux low-side outputs 6 to 8 and the per-cylinder injector and ignition
             // lights. Any other version hides them all.
-            if (fv != PribeRaFile.FileVersion.V550_Std)
+            if (fv != PribeRaFile.FileVersion.V5)
             {
                 this.VehicleSpeed_numericLed1.Visible = false;
                 this.labelSpeed.Visible = false;
@@ -401,7 +401,7 @@ namespace CalroRen
                 this.Ignition3_led.Visible = false;
                 this.Ignition2_led.Visible = false;
                 this.Ignition1_led.Visible = false;
-                // Calmetro is checked only inside the non-V550_Std branch, so on V550_Std it
+                // Calmetro is checked only inside the non-V5 branch, so on V5 it
                 // changes nothing. When it is set, the remaining aux low-side lights, the boost
                 // PWM readout, the AFR gauge and readout, and the eight aux labels are hidden as
                 // well.

@@ -10,7 +10,6 @@ using GALDALOR.Instruments.LGauge;
 using GALDALOR.Instruments.LED;
 using GALDALOR.Instruments.NumericLed;
 using GALDALOR.Instruments.Toggle;
-using GALDALOR.Instruments.SLamp;
 
 namespace CalroRen
 {

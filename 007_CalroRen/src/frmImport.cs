@@ -440,7 +440,7 @@ namespace CalroRen
 
 
 
-			v4Map = PribeRaFile.OpenFile(PribeRaFile.FileVersion.V400, null, ref bChanged);
+			v4Map = PribeRaFile.OpenFile(PribeRaFile.FileVersion.V4, null, ref bChanged);
 			if(v4Map != null && !bChanged)
 			{
 				try

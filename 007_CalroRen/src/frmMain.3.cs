@@ -8,9 +8,9 @@ namespace CalroRen
     using C1.Win.C1Chart3D;
     using C1.Win.C1FlexGrid;
     using System.Collections;
-    using ECUDataForwarding;
+    using ECUDataForwarder;
     using System.Runtime.Remoting;
-	using SampleDataForwarding;
+	using SampleDataForwarder;
 
 	public partial class frmMain : System.Windows.Forms.Form, IMRUClient
     {

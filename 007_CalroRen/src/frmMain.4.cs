@@ -17,9 +17,7 @@ using C1.Win.C1Chart3D;
 using C1.Win.C1FlexGrid;
 using GALDALOR.Instruments;
 using PribeRa;
-using PribeRa.UDP;
 using CalroRen;
-using WolfTransport;
 
 #endregion
 

@@ -21,15 +21,12 @@ using CalroRen.ElbeTra;
 using WolfECUEmulator;
 
 using PribeRa;
-using PribeRa.GeneralData;
-using PribeRa.Datalog;
 
 namespace CalroRen{
     public partial class frmMain : Form, IMRUClient
     {
         #region Member Variables and Properties
 
-        private enum PlayStatus { Play, Playing, Paused, UnPaused, Ended, Exit };
 
         #endregion Member Variables and Properties
 

@@ -349,11 +349,11 @@ namespace CalroRen
 
                 if (this.Self_Tuning_Activate == 0)
                 {
-                    this.Self_Tuning_Flag = 0;
+                    Self_Tuning_Flag = 0;
                     wolfGrid.frmGrid_HighlightCurrent(rtdCurrent);
 
 
-                    if (this.Medium_Refresh_Counter == this.Refresh_Rate_Medium)
+                    if (this.Medium_Refresh_Counter == Refresh_Rate_Medium)
                     {
 
                         Folder_Name = NodeUtils.BuildNodePathName(wtn, " >> ");
@@ -679,12 +679,12 @@ namespace CalroRen
                                         )
                                 {
                                     STune_Valid = 1;
-                                    this.Self_Tuning_Flag = 1;
+                                    Self_Tuning_Flag = 1;
                                 }
                                 else
                                 {
                                     STune_Valid = 0;
-                                    this.Self_Tuning_Flag = 0;
+                                    Self_Tuning_Flag = 0;
                                 }
                                 ///////////////////////////////////VER 1.60 PCSWv5.beta17 end
 

@@ -9,11 +9,8 @@ using GALDALOR.Instruments;
 using PribeRa;
 using System.Timers;
 using System.Data;
-using ExtendedDotNET.UI;
 using System.Collections.Generic;
 using System.Text;
-using WolfV551;
-using WolfV560;
 using ECUDataForwarder;
 
 

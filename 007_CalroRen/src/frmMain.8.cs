@@ -17,7 +17,7 @@ namespace CalroRen
         static private byte Refresh_Yellow_Highlight_twice = 0;
         static private byte Special_Refresh_YellowHighlight = 0;
         static private byte Below_350RPM_DeactivateSelfTune = 1;
-        static private byte First_Time_SelfTuneDeactivate = 1;
+        private byte First_Time_SelfTuneDeactivate = 1;
         static private int Counter = 0;
         static private double From_Vol = 0;
         static private double To_Vol = 0;
@@ -44,7 +44,7 @@ namespace CalroRen
 
         static int Slow_Refresh_Counter = 50;
         static int Very_Slow_Refresh_Counter = 500;
-        static int Medium_Refresh_Counter = 10;
+        int Medium_Refresh_Counter = 10;
 
         static double Throttle_Prev_Value = 0;
         public delegate void EnableExitDelegate(bool bEnable);

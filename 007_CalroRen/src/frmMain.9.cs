@@ -4,9 +4,6 @@ using System.Drawing.Imaging;
 using System.Runtime.Serialization.Formatters.Binary;
 using GALDALOR.Instruments;
 using PribeRa;
-using CalroRen.WolfDashboards;
-using WolfFile;
-using CalroRen.DistListForm;
 using System.Deployment.Application;
 
 namespace CalroRen
@@ -26,6 +23,9 @@ namespace CalroRen
 		/// AFR, 2 lambda; any other value shows 0.
 		/// </summary>
 		public static uint Lambda2_Gauge_Type; 
+
+		// Values of the Lambda folders' Fuel Type adjustable (bFuelType); the last two have no entry there.
+		public enum eFUEL_TYPE : byte { GASOLINE = 0, PROPANE = 1, METHANOL = 4, E85 = 5, NITROMETHANE = 7, HYDROGEN = 8 }
 
 
 	}

@@ -89,8 +89,8 @@ namespace CalroRen
         private Dictionary<string, string> multiControllerDescriptions = new Dictionary<string, string>();
         private bool bColour = true;
 
-		private System.Collections.Generic.List<PribeRa.AdjustableDataItem> delList =
-			new System.Collections.Generic.List<PribeRa.AdjustableDataItem>();
+		private System.Collections.Generic.List<AdjustableDataItem> delList =
+			new System.Collections.Generic.List<AdjustableDataItem>();
 
         private string t = "";
         private string cd = "";
@@ -465,8 +465,6 @@ namespace CalroRen
         private AdjustableDataItem wa_Lambda1_Adjustables = null;
         private AdjustableDataItem wa_Lambda2_Adjustables = null;
 
-        public static uint Lambda1_Gauge_Type = 0;
-        public static uint Lambda2_Gauge_Type = 0;
 
         private double Active_Below_Load_Double = 0.0;
         private double Active_Above_Engine_Temp_double = 0.0;
@@ -573,7 +571,7 @@ namespace CalroRen
 
         Hashtable htForms = new Hashtable();
 
-        PribeRa.PribeRaFile.FileVersion fv = PribeRa.PribeRaFile.FileVersion.Version5;
+        PribeRa.PribeRaFile.FileVersion fv = PribeRa.PribeRaFile.FileVersion.V5;
 
         RuntimeDataReadState firstItem;
 
@@ -583,12 +581,12 @@ namespace CalroRen
 
         public Hashtable WolfData
         {
-            get { return ControlViewForm.WolfData; }
+            get { return ControlViewForm.WolfMemoryOffsets; }
         }
 
-        public WolfTreeNodes Nodes
+        public TreeNodeCollection Nodes
         {
-            get { return ControlViewForm.Nodes; }
+            get { return ControlViewForm.Root.Nodes; }
         }
 
         RuntimeDataValues rtdCurrent;
@@ -784,13 +782,13 @@ namespace CalroRen
             // Diesel-gas configurations use the Version5 file format even when IsVersion5 is
             // false.
             fv = (tappFileParser.IsVersion5 || tappFileParser.IsDieselGas)
-                ? PribeRa.PribeRaFile.FileVersion.Version5
-                : PribeRa.PribeRaFile.FileVersion.Version4;
+                ? PribeRa.PribeRaFile.FileVersion.V5
+                : PribeRa.PribeRaFile.FileVersion.V4;
 
             // Version5 reads 2048 blocks through the progress form and keeps the 0x10000-byte
             // memory image; every other version shrinks mainMap to 0x4000 bytes, so code that
             // indexes mainMap must stay within the size chosen here.
-            if (fv == PribeRa.PribeRaFile.FileVersion.Version5)
+            if (fv == PribeRa.PribeRaFile.FileVersion.V5)
             {
                 ECUReadProgress.Blocks = 2048;
             }
@@ -802,9 +800,9 @@ namespace CalroRen
             // The file version has to be settled before these forms and the worker are created,
             // because each of them is built for that version.
             MemDiffForm = new frmMemDiff(fv);
-            colourChooser = new frmColorChooser(fv, tappFileParser.IsCalmetro, tappFileParser.IsDieselGas);
+            colourChooser = new frmColorChooser(fv, tappFileParser.IsOmnitek, tappFileParser.IsDieselGas);
             rww.Version5 = fv;
-            DashboardViewForm = new frmDashboard(fv, tappFileParser.IsCalmetro, tappFileParser.IsDieselGas);
+            DashboardViewForm = new frmDashboard(fv, tappFileParser.IsOmnitek, tappFileParser.IsDieselGas);
 
             // The playback-done event starts signalled, meaning no playback is running, and the
             // worker is handed this same event so that it can wait on it.
@@ -847,7 +845,7 @@ namespace CalroRen
 
             // The datalog tab gets its own dashboard instance, separate from DashboardViewForm, so
             // each tab shows a dashboard with its own state.
-            datalogDashBoard = new frmDashboard(fv, tappFileParser.IsCalmetro, tappFileParser.IsDieselGas);
+            datalogDashBoard = new frmDashboard(fv, tappFileParser.IsOmnitek, tappFileParser.IsDieselGas);
             datalogDashBoard.TopLevel = false;
             dlRightPanel.Controls.AddRange(new Control[] { datalogDashBoard });
             datalogDashBoard.Show();

@@ -36,7 +36,7 @@ namespace CalroRen
 
 		private byte[] f1 = null;
 		private byte[] f2 = null;
-		private PribeRaFile.FileVersion fv = PribeRaFile.FileVersion.Short; 
+		private PribeRaFile.FileVersion fv = PribeRaFile.FileVersion.V4; 
 		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.ProgressBar pbProcessing;
 		private System.Windows.Forms.Label lblProcessing;

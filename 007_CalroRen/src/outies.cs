@@ -5,15 +5,7 @@ using System.Xml.Serialization;
 using C1.Win.C1Chart;
 using C1.Win.C1Chart3D;
 using C1.Win.C1FlexGrid;
-using GALDALORMessageBox;
-using DALROTO.CompDatabase;
-using ExtendedDotNET.Controls.V2;
-using PribeRa.SimpleLogger;
 using GALDALOR.Instruments;
-using GALDALOR.Instruments.CustomRenderer.Arrow;
-using RAData = PribeRa.AirFlowModelV1.RAData;
-using MapData = PribeRa.AirFlowModelV1.MapData;
-using DSMData = PribeRa.AirFlowModelV1.DSMData;
 using WolfECUEmulator;
 
 namespace CalroRen
