@@ -5,6 +5,7 @@ namespace GALDALOR.Instruments.Knob
 	using System.Drawing;
 	using System.Windows.Forms;
 	using GALDALOR.Instruments.Common;
+	using BaseCollection = GALDALOR.Instruments.Common.BaseCollection;
 
 	/// <summary>
 	/// This class represents a collection of dial objects.

@@ -6,6 +6,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 
 using GALDALOR.Instruments.Common;
+using BaseCollection = GALDALOR.Instruments.Common.BaseCollection;
 
 namespace GALDALOR.Instruments.Knob
 {

@@ -4,6 +4,7 @@ namespace GALDALOR.Instruments.Knob
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using GALDALOR.Instruments.Common;
+	using BaseCollection = GALDALOR.Instruments.Common.BaseCollection;
 
 
 	/// <summary>

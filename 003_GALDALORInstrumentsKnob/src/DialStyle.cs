@@ -1,0 +1,4 @@
+namespace GALDALOR.Instruments.Knob
+{
+	public enum DialStyle { Circle, Diamond, DogBone, Custom }
+}
