@@ -3,6 +3,7 @@ using System.Reflection;
 
 namespace PribeRa
 {
+    [Serializable]
     public class RuntimeDataItem
     {
         private string strNiceName;         //Name Shown in UI
@@ -10,7 +11,7 @@ namespace PribeRa
         
         private ushort zbo;                 //Offset in File (Zero Based)
         private ushort size;                //Size of data portion in bytes
-        private PribeRaRTDType rtdt;     //Data Type for Rawdata conversion
+        [NonSerialized] private PribeRaRTDType rtdt;     //Data Type for Rawdata conversion
         private string strError;            //Error Reason
 
         private string strRouting;          //Port, Conversion, Graph

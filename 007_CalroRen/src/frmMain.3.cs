@@ -239,6 +239,7 @@ namespace CalroRen
 
 				rww.ReadAreas						= readAreas;
 				rww.ABSList							= wcrtd.ABSList;
+				rww.RTDList							= alRTD;
 
 				if ( !Admin )
 				{

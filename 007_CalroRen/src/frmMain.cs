@@ -758,6 +758,7 @@ namespace CalroRen
                 }
             }
 
+            ValidateSettingsFile(strTapp, strEncTapp, new PribeRa.IxdeLio(), ref bContinue);
             tappFileParser = new TAppFileParser(cd + "\\" + strEncTapp, wolfReg);
             // A failed load only clears bContinue and shows the error; construction still goes on,
             // so later steps that read tappFileParser must cope with a partly loaded parser.
