@@ -107,7 +107,7 @@ namespace CalroRen
 			GALDALOR.Instruments.LGauge.LGauge lgg 
 				= (GALDALOR.Instruments.LGauge.LGauge)sender;
 			LinearScale scale = lgg.Scales[0];
-			Needle n = scale.Needles[0];
+			LinearNeedle n = scale.Needles[0];
 
 			double dbl = n.Value;
 
