@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 using Microsoft.Win32;
-using AxAcroPDFLib;
 using C1.Win.C1FlexGrid;
 using GALDALOR.Instruments;
 

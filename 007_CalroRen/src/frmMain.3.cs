@@ -1,5 +1,6 @@
 namespace CalroRen
 {
+    using HS_MRU;
     using System;
     using System.Drawing;
     using System.Threading;

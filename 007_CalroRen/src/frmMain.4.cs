@@ -1,5 +1,6 @@
 #region References
 
+using HS_MRU;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,9 +1,9 @@
+using HS_MRU;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
 using C1.Win.C1Chart;
 using C1.Win.C1Chart3D;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid;
 using GALDALOR.Instruments;
 using PribeRa;

@@ -1,3 +1,4 @@
+using HS_MRU;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Runtime.Serialization.Formatters.Binary;
 using GALDALOR.Instruments;
 using PribeRa;
-using System.Deployment.Application;
 
 namespace CalroRen
 {
