@@ -213,7 +213,16 @@ namespace CalroRen {
       Win32Com.COMMTIMEOUTS CommTimeouts = new Win32Com.COMMTIMEOUTS();
       Win32Com.DCB dcb = new Win32Com.DCB();
 
-      m_hFile = Win32Com.CreateFile(m_New.Port, Win32Com.GENERIC_READ | Win32Com.GENERIC_WRITE, 0, IntPtr.Zero, Win32Com.OPEN_EXISTING, 0, IntPtr.Zero);
+      try
+      {
+        m_hFile = Win32Com.CreateFile(m_New.Port, Win32Com.GENERIC_READ | Win32Com.GENERIC_WRITE, 0, IntPtr.Zero, Win32Com.OPEN_EXISTING, 0, IntPtr.Zero);
+      }
+      catch (EntryPointNotFoundException)
+      {
+        // No Win32 serial API on this platform (Mono): no port can be found.
+        m_lasterr = 2;
+        return false;
+      }
  
       // A bare name such as "COM10" may not open, so a retry uses the device-namespace form built
       // by AltName.
@@ -577,9 +586,18 @@ namespace CalroRen {
       // The stream is created before writing, so a failed write still yields a stream for the
       // caller.
       stream = dataForwardManager.CreateStream(data);
-      if (Win32Com.WriteFile(m_hFile, data, (uint)data.Length, out sent, System.IntPtr.Zero) == false)
+      try
       {
-        m_lasterr = Convert.ToUInt16(System.Runtime.InteropServices.Marshal.GetLastWin32Error());
+        if (Win32Com.WriteFile(m_hFile, data, (uint)data.Length, out sent, System.IntPtr.Zero) == false)
+        {
+          m_lasterr = Convert.ToUInt16(System.Runtime.InteropServices.Marshal.GetLastWin32Error());
+        }
+      }
+      catch (EntryPointNotFoundException)
+      {
+        // No Win32 serial API on this platform (Mono): the write fails as on an invalid handle.
+        sent = 0;
+        m_lasterr = 6;
       }
       // Returns the last stored error, not a byte count; 0 means no error recorded.
       return m_lasterr;

@@ -14,7 +14,7 @@ namespace GALDALOR.Instruments.Common
 	/// min(width, height) / 2.5, so a radius of 1.25 touches the nearer edge.
 	/// </summary>
 	[ToolboxItem(false)]
-	public abstract class BaseControl : UserControl, IBaseControl
+	public abstract class BaseControl : UserControl, IBaseControl, ISupportInitialize
 	{
 		protected Background _background;
 		protected CaptionCollection _captions;
