@@ -349,9 +349,9 @@ namespace CalroRen
 			// 
 			// tabControl1
 			// 
-			this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.tabControl1.Controls.Add(this.tpTuning);
 			this.tabControl1.Controls.Add(this.tpDatalog);
+			this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tabControl1.Location = new System.Drawing.Point(0, 42);
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.SelectedIndex = 0;
@@ -580,14 +580,14 @@ namespace CalroRen
 			this.dlLeftPanel.Controls.Add(this.chart2D4);
 			this.dlLeftPanel.Location = new System.Drawing.Point(0, 0);
 			this.dlLeftPanel.Name = "dlLeftPanel";
-			this.dlLeftPanel.Size = new System.Drawing.Size(678, 624);
+			this.dlLeftPanel.Size = new System.Drawing.Size(618, 624);
 			this.dlLeftPanel.TabIndex = 0;
 			// 
 			// chart2D1
 			// 
 			this.chart2D1.Location = new System.Drawing.Point(0, 0);
 			this.chart2D1.Name = "chart2D1";
-			this.chart2D1.Size = new System.Drawing.Size(678, 178);
+			this.chart2D1.Size = new System.Drawing.Size(618, 178);
 			this.chart2D1.TabIndex = 0;
 			this.chart2D1.Changed += new System.EventHandler(this.OnChartChanged);
 			this.chart2D1.Paint += new System.Windows.Forms.PaintEventHandler(this.Chart2D1_Paint);
@@ -598,7 +598,7 @@ namespace CalroRen
 			// 
 			this.chart2D2.Location = new System.Drawing.Point(0, 178);
 			this.chart2D2.Name = "chart2D2";
-			this.chart2D2.Size = new System.Drawing.Size(678, 178);
+			this.chart2D2.Size = new System.Drawing.Size(618, 178);
 			this.chart2D2.TabIndex = 1;
 			this.chart2D2.Changed += new System.EventHandler(this.OnChartChanged);
 			this.chart2D2.Paint += new System.Windows.Forms.PaintEventHandler(this.Chart2D2_Paint);
@@ -609,7 +609,7 @@ namespace CalroRen
 			// 
 			this.chart2D3.Location = new System.Drawing.Point(0, 356);
 			this.chart2D3.Name = "chart2D3";
-			this.chart2D3.Size = new System.Drawing.Size(678, 178);
+			this.chart2D3.Size = new System.Drawing.Size(618, 178);
 			this.chart2D3.TabIndex = 2;
 			this.chart2D3.Changed += new System.EventHandler(this.OnChartChanged);
 			this.chart2D3.Paint += new System.Windows.Forms.PaintEventHandler(this.Chart2D3_Paint);
@@ -620,7 +620,7 @@ namespace CalroRen
 			// 
 			this.chart2D4.Location = new System.Drawing.Point(0, 534);
 			this.chart2D4.Name = "chart2D4";
-			this.chart2D4.Size = new System.Drawing.Size(678, 89);
+			this.chart2D4.Size = new System.Drawing.Size(618, 89);
 			this.chart2D4.TabIndex = 3;
 			this.chart2D4.Paint += new System.Windows.Forms.PaintEventHandler(this.Chart2D4_Paint);
 			this.chart2D4.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnChartMouseDown4);
@@ -648,15 +648,15 @@ namespace CalroRen
 			this.dlRightPanel.Controls.Add(this.lblPlaying);
 			this.dlRightPanel.Controls.Add(this.lblRecording);
 			this.dlRightPanel.Dock = System.Windows.Forms.DockStyle.Right;
-			this.dlRightPanel.Location = new System.Drawing.Point(678, 0);
+			this.dlRightPanel.Location = new System.Drawing.Point(618, 0);
 			this.dlRightPanel.Name = "dlRightPanel";
-			this.dlRightPanel.Size = new System.Drawing.Size(330, 624);
+			this.dlRightPanel.Size = new System.Drawing.Size(390, 624);
 			this.dlRightPanel.TabIndex = 1;
 			this.dlRightPanel.Resize += new System.EventHandler(this.OnResizeDLRightPanel);
 			// 
 			// btnLoad
 			// 
-			this.btnLoad.Location = new System.Drawing.Point(206, 8);
+			this.btnLoad.Location = new System.Drawing.Point(266, 8);
 			this.btnLoad.Name = "btnLoad";
 			this.btnLoad.Size = new System.Drawing.Size(118, 24);
 			this.btnLoad.TabIndex = 0;
@@ -666,7 +666,7 @@ namespace CalroRen
 			// btnRecord
 			// 
 			this.btnRecord.Enabled = false;
-			this.btnRecord.Location = new System.Drawing.Point(206, 36);
+			this.btnRecord.Location = new System.Drawing.Point(266, 36);
 			this.btnRecord.Name = "btnRecord";
 			this.btnRecord.Size = new System.Drawing.Size(118, 24);
 			this.btnRecord.TabIndex = 1;
@@ -676,7 +676,7 @@ namespace CalroRen
 			// btnStop
 			// 
 			this.btnStop.Enabled = false;
-			this.btnStop.Location = new System.Drawing.Point(206, 64);
+			this.btnStop.Location = new System.Drawing.Point(266, 64);
 			this.btnStop.Name = "btnStop";
 			this.btnStop.Size = new System.Drawing.Size(118, 24);
 			this.btnStop.TabIndex = 2;
@@ -686,7 +686,7 @@ namespace CalroRen
 			// btnPlay
 			// 
 			this.btnPlay.Enabled = false;
-			this.btnPlay.Location = new System.Drawing.Point(206, 92);
+			this.btnPlay.Location = new System.Drawing.Point(266, 92);
 			this.btnPlay.Name = "btnPlay";
 			this.btnPlay.Size = new System.Drawing.Size(118, 24);
 			this.btnPlay.TabIndex = 3;
@@ -696,7 +696,7 @@ namespace CalroRen
 			// btnPause
 			// 
 			this.btnPause.Enabled = false;
-			this.btnPause.Location = new System.Drawing.Point(206, 120);
+			this.btnPause.Location = new System.Drawing.Point(266, 120);
 			this.btnPause.Name = "btnPause";
 			this.btnPause.Size = new System.Drawing.Size(118, 24);
 			this.btnPause.TabIndex = 4;
@@ -706,7 +706,7 @@ namespace CalroRen
 			// btnClearBuffer
 			// 
 			this.btnClearBuffer.Enabled = false;
-			this.btnClearBuffer.Location = new System.Drawing.Point(206, 148);
+			this.btnClearBuffer.Location = new System.Drawing.Point(266, 148);
 			this.btnClearBuffer.Name = "btnClearBuffer";
 			this.btnClearBuffer.Size = new System.Drawing.Size(118, 24);
 			this.btnClearBuffer.TabIndex = 5;
@@ -717,7 +717,7 @@ namespace CalroRen
 			// 
 			this.cbPlaybackSpeed.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbPlaybackSpeed.Enabled = false;
-			this.cbPlaybackSpeed.Location = new System.Drawing.Point(206, 180);
+			this.cbPlaybackSpeed.Location = new System.Drawing.Point(266, 180);
 			this.cbPlaybackSpeed.Name = "cbPlaybackSpeed";
 			this.cbPlaybackSpeed.Size = new System.Drawing.Size(118, 21);
 			this.cbPlaybackSpeed.TabIndex = 6;
@@ -725,7 +725,7 @@ namespace CalroRen
 			// 
 			// label6
 			// 
-			this.label6.Location = new System.Drawing.Point(206, 208);
+			this.label6.Location = new System.Drawing.Point(266, 208);
 			this.label6.Name = "label6";
 			this.label6.Size = new System.Drawing.Size(118, 16);
 			this.label6.Text = "Buffer";
@@ -734,7 +734,7 @@ namespace CalroRen
 			// 
 			this.tbDatalog.BackColor = System.Drawing.Color.Black;
 			this.tbDatalog.Enabled = false;
-			this.tbDatalog.Location = new System.Drawing.Point(206, 224);
+			this.tbDatalog.Location = new System.Drawing.Point(266, 224);
 			this.tbDatalog.Name = "tbDatalog";
 			this.tbDatalog.Scales.Add(this.PlaybackSlider_linearScale1);
 			this.tbDatalog.Size = new System.Drawing.Size(118, 28);
@@ -775,62 +775,62 @@ namespace CalroRen
 			// 
 			// lblBuffer
 			// 
-			this.lblBuffer.Location = new System.Drawing.Point(206, 252);
+			this.lblBuffer.Location = new System.Drawing.Point(266, 252);
 			this.lblBuffer.Name = "lblBuffer";
 			this.lblBuffer.Size = new System.Drawing.Size(118, 16);
 			this.lblBuffer.Text = "Flush | Record";
 			// 
 			// label9
 			// 
-			this.label9.Location = new System.Drawing.Point(206, 276);
+			this.label9.Location = new System.Drawing.Point(266, 276);
 			this.label9.Name = "label9";
 			this.label9.Size = new System.Drawing.Size(118, 16);
 			this.label9.Text = "File";
 			// 
 			// lblFilename
 			// 
-			this.lblFilename.Location = new System.Drawing.Point(206, 292);
+			this.lblFilename.Location = new System.Drawing.Point(266, 292);
 			this.lblFilename.Name = "lblFilename";
 			this.lblFilename.Size = new System.Drawing.Size(118, 32);
 			// 
 			// label8
 			// 
-			this.label8.Location = new System.Drawing.Point(206, 328);
+			this.label8.Location = new System.Drawing.Point(266, 328);
 			this.label8.Name = "label8";
 			this.label8.Size = new System.Drawing.Size(60, 16);
 			this.label8.Text = "Samples";
 			// 
 			// lblSamples
 			// 
-			this.lblSamples.Location = new System.Drawing.Point(266, 328);
+			this.lblSamples.Location = new System.Drawing.Point(326, 328);
 			this.lblSamples.Name = "lblSamples";
 			this.lblSamples.Size = new System.Drawing.Size(58, 16);
 			this.lblSamples.Text = "0";
 			// 
 			// label1
 			// 
-			this.label1.Location = new System.Drawing.Point(206, 348);
+			this.label1.Location = new System.Drawing.Point(266, 348);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(60, 16);
 			this.label1.Text = "Elapsed";
 			// 
 			// lblElapsed
 			// 
-			this.lblElapsed.Location = new System.Drawing.Point(266, 348);
+			this.lblElapsed.Location = new System.Drawing.Point(326, 348);
 			this.lblElapsed.Name = "lblElapsed";
 			this.lblElapsed.Size = new System.Drawing.Size(58, 16);
 			this.lblElapsed.Text = "0";
 			// 
 			// label7
 			// 
-			this.label7.Location = new System.Drawing.Point(206, 368);
+			this.label7.Location = new System.Drawing.Point(266, 368);
 			this.label7.Name = "label7";
 			this.label7.Size = new System.Drawing.Size(60, 16);
 			this.label7.Text = "Playing";
 			// 
 			// lblPlaying
 			// 
-			this.lblPlaying.Location = new System.Drawing.Point(266, 368);
+			this.lblPlaying.Location = new System.Drawing.Point(326, 368);
 			this.lblPlaying.Name = "lblPlaying";
 			this.lblPlaying.Size = new System.Drawing.Size(58, 16);
 			this.lblPlaying.Text = "0";
@@ -839,7 +839,7 @@ namespace CalroRen
 			// 
 			this.lblRecording.BackColor = System.Drawing.Color.Red;
 			this.lblRecording.ForeColor = System.Drawing.Color.White;
-			this.lblRecording.Location = new System.Drawing.Point(206, 392);
+			this.lblRecording.Location = new System.Drawing.Point(266, 392);
 			this.lblRecording.Name = "lblRecording";
 			this.lblRecording.Size = new System.Drawing.Size(118, 20);
 			this.lblRecording.Text = "RECORDING";
@@ -866,6 +866,7 @@ namespace CalroRen
 			this.Controls.Add(this.statusMain);
 			this.Menu = this.mnuMain;
 			this.Name = "frmMain";
+			this.Padding = new System.Windows.Forms.Padding(0, 42, 0, 0);
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
 			this.Disposed += new System.EventHandler(this.frmMain_Disposed);
