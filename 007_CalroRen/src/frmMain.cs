@@ -858,7 +858,7 @@ namespace CalroRen
             WolfGrid.OnAddToQueue += new WolfGrid.addToQueue(UpdateMap);
             WolfGrid.SendRefresh += new WolfGrid.sendRefresh(UpdateView);
 
-            mnuMemory.Visible = false;
+            mnuMemory.Visible = Admin;
 
             // The X axes of the first three 2D charts are cached, and their scroll bars are
             // hidden.

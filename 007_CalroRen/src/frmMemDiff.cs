@@ -657,7 +657,15 @@ namespace CalroRen
 			// cchMax counts the terminating null, so a limit of 50 gives at most 49 characters. On
 			// failure, the full path is shown instead.
 			StringBuilder sb = new StringBuilder(maxLen + maxLen + 2);
-			bool ret = PathCompactPathEx(sb, longName, maxLen, 0);
+			bool ret = false;
+			try
+			{
+				ret = PathCompactPathEx(sb, longName, maxLen, 0);
+			}
+			catch ( DllNotFoundException )
+			{
+				// No shlwapi on this platform (Mono): the full path is shown.
+			}
 			if ( ret )
 			{
 				return sb.ToString();

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Chart
 {
-	public class C1Chart : Control
+	public class C1Chart : Control, System.ComponentModel.ISupportInitialize
 	{
 		private ToolTip tip = new ToolTip();
 		private string tipText;
@@ -24,6 +24,8 @@ namespace C1.Win.C1Chart
 			ChartGroups = new ChartGroupsCollection(new ChartGroup(this, ChartArea.AxisY), new ChartGroup(this, ChartArea.AxisY2));
 		}
 
+		public void BeginInit() { }
+		public void EndInit() { }
 		public ChartArea ChartArea { get; }
 		public ChartGroupsCollection ChartGroups { get; }
 		public Title Header { get; } = new Title();
