@@ -33,9 +33,9 @@ namespace CalroRen
 				switch ( arg )
 				{
 					case "-passwd":
+						// A second "-passwd" is the value of the first.
+						if ( bPasswdArg ) break;
 						bPasswdArg = true;
-						// continue skips the value handling below, so a flag argument never counts
-						// as the value of an earlier flag.
 						continue;
 					case "-file":
 						bFileArg = true;
