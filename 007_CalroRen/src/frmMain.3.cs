@@ -33,9 +33,11 @@ namespace CalroRen
 				switch ( arg )
 				{
 					case "-passwd":
+						// A "-passwd" right after "-passwd" is its value and goes on to the value
+						// handling below.
+						if ( bPasswdArg )
+							break;
 						bPasswdArg = true;
-						// continue skips the value handling below, so a flag argument never counts
-						// as the value of an earlier flag.
 						continue;
 					case "-file":
 						bFileArg = true;

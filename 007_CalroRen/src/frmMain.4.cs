@@ -122,6 +122,9 @@ namespace CalroRen
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			DialogResult dr = DialogResult.None;
+			// Application.Exit below raises Closing again; the exit is already decided then.
+			if(ps == PlayStatus.Exit)
+				return;
 			
 			// Is Playback In Operation?
 			if(this.IsPlaying())

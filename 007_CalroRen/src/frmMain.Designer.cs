@@ -318,6 +318,7 @@ namespace CalroRen
 			this.showHoverHelpCheckBox.Size = new System.Drawing.Size(94, 20);
 			this.showHoverHelpCheckBox.TabIndex = 1;
 			this.showHoverHelpCheckBox.Text = "Hover Help";
+			this.showHoverHelpCheckBox.Checked = true;
 			this.showHoverHelpCheckBox.CheckedChanged += new System.EventHandler(this.HoverHelpCheckChange);
 			// 
 			// openSectionHelpButton

@@ -759,7 +759,7 @@ namespace CalroRen
 					data++;
 					int total = this.patchToApply.DataCount;		
 
-					WolfGrid.OnAddToQueueWrapper(pv.BaseMemLoc, b);
+					this.Invoke(new WolfGrid.addToQueue(WolfGrid.OnAddToQueueWrapper), pv.BaseMemLoc, b);
 				}
 				else
 				{
@@ -803,7 +803,7 @@ namespace CalroRen
 						Array.Copy(b, 0, accum, j*pv.ValueSize, pv.ValueSize);						
 					}
 
-					WolfGrid.OnAddToQueueWrapper(pv.BaseMemLoc , accum);
+					this.Invoke(new WolfGrid.addToQueue(WolfGrid.OnAddToQueueWrapper), pv.BaseMemLoc, accum);
 				}
 			}
 
