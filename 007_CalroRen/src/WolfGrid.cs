@@ -1842,7 +1842,7 @@ namespace CalroRen
 
 		/// <summary>
 		/// Cancels the edit when a table cell is not a number. For the Description row, the name is
-		/// updated first. A Description edit on an incrementable item also checks each character,
+		/// updated first. An edit of an incrementable item also checks each character,
 		/// allowing only one leading '=', '+' or '-' (a second '-' after '=' only if negatives are
 		/// allowed), digits and '.'.
 		/// </summary>
@@ -1887,6 +1887,7 @@ namespace CalroRen
 			{
 				wtn.UpdateDisplayName(newItem);
 				Main.DescriptionFieldUpdated();		
+			}
 
                 if(wa.Count == 0 && wa.Incrementable)
                 {
@@ -1924,7 +1925,6 @@ namespace CalroRen
     					FinishEditing(true);
     				}
                 }
-			}
 		}
 
         /// <summary>
@@ -3215,6 +3215,7 @@ namespace CalroRen
 				{
 					OnAddToQueue(ui.Offset, ui.Data);					
 				}
+				SendRefresh();
 				return;
 			}
 
