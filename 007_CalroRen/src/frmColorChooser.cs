@@ -1197,14 +1197,12 @@ namespace CalroRen
 					ComboBox cb = ide.Key as ComboBox;
 					string strText = cb.Text;
 					// Removing and re-adding the item makes each combo redraw it in the new
-					// colour, and it moves the item to the end. The previous selection is restored
-					// by text if it was this item.
+					// colour, and it moves the item to the end. The removal can report a stale
+					// selection (Mono), so the previous one is restored by text and stored again.
 					cb.Items.Remove(strContext);
 					cb.Items.Add(strContext);
-					if(strText == strContext)
-					{
-						cb.Text = strContext;
-					}
+					cb.Text = strText;
+					OnSelChanged(cb, EventArgs.Empty);
 				}
 			}
 			if(e.Col == 2)

@@ -1192,14 +1192,14 @@ namespace CalroRen
 			// Returns -1 after showing a message when the folder is missing. Callers must test for
 			// it.
 			int folderID = -1;
-			WolfTreeNode wtn = FindFolderName("Rev Limit");
+			WolfTreeNode wtn = FindFolderName("Rev Limit - Main");
 			if(wtn!=null)
 			{
 				folderID = wtn.FolderID;
 			}
 			else
 			{
-				MessageBox.Show("Missing \"Rev Limit\" Folder");
+				MessageBox.Show("Missing \"Rev Limit - Main\" Folder");
 			}
 			return folderID;
 		}

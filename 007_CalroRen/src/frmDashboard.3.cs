@@ -202,9 +202,7 @@ namespace CalroRen
 			TPos_numericLed1.BackColor = BackColor;
 			TPos_numericLed1.ForeColor = ForeColor;
 			TPos_numericLed1.OffColor = offColor;
-			// The throttle gauge sets OxyV_caption1 here, so TPos_caption1 keeps its designer
-			// colour whichever scheme is chosen.
-			OxyV_caption1.Color = gaugeMarkupColor;
+			TPos_caption1.Color = gaugeMarkupColor;
 			TPos_linearTick1.BackColor = ForeColor;
 			TPos_linearTick2.BackColor = ForeColor;
 			TPos_linearTick1.Color = ForeColor;

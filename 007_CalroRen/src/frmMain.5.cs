@@ -107,6 +107,10 @@ namespace CalroRen{
                                 this.chart2D1.BeginInvoke(new SetChartScrollBarDelegate(this.SetChartScrollBar), new object[]{playbackSampleIndex, false });
                             }
 
+                            if (bTrue && this.tbDatalog.InvokeRequired){
+                                this.tbDatalog.BeginInvoke(new SetTBPosDelegate(this.SetTBPos), new object[]{ playbackSampleIndex * 100 / this.dlc.SamplesList.Count });
+                            }
+
                             if (datalogDashBoard != null && datalogDashBoard.InvokeRequired != false){
                                 datalogDashBoard.BeginInvoke(new frmDashboard.RefreshDashDelegate(datalogDashBoard.RefreshDash), new object[] { rd, ECUValue, ECUValueO2 });
                             }
@@ -300,6 +304,9 @@ namespace CalroRen{
         {
             ComboBox cb = (ComboBox)sender;
             PlaybackSpeed = (double)htSpeeds[cb.SelectedItem.ToString()];
+            // Drift is measured from where playback last started, so start it again at the new speed.
+            if (this.ps == PlayStatus.Playing)
+                this.ps = PlayStatus.UnPaused;
             this.wolfGrid.Focus();
         }
 

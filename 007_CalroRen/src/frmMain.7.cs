@@ -373,14 +373,19 @@ namespace CalroRen
         private string GetShortDisplayName(string longName, int maxLen)
         {
             StringBuilder sb = new StringBuilder(maxLen + maxLen + 2);
-            if (PathCompactPathEx(sb, longName, maxLen, 0))
-            {//shortName file will fit into maxLen so here it is
-                return sb.ToString();
+            try
+            {
+                if (PathCompactPathEx(sb, longName, maxLen, 0))
+                {//shortName file will fit into maxLen so here it is
+                    return sb.ToString();
+                }
             }
-            else
-            {//can't shorten the name do it manually.
-                return longName;
+            catch (DllNotFoundException)
+            {
+                // No shlwapi on this platform (Mono): the name is shown as it is.
             }
+            //can't shorten the name do it manually.
+            return longName;
         }
         #endregion
         #endregion

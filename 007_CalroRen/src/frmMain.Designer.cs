@@ -736,6 +736,7 @@ namespace CalroRen
 			this.tbDatalog.Enabled = false;
 			this.tbDatalog.Location = new System.Drawing.Point(266, 224);
 			this.tbDatalog.Name = "tbDatalog";
+			this.tbDatalog.Orientation = GALDALOR.Instruments.Common.DisplayOrientation.Horizontal_X_Positive;
 			this.tbDatalog.Scales.Add(this.PlaybackSlider_linearScale1);
 			this.tbDatalog.Size = new System.Drawing.Size(118, 28);
 			this.tbDatalog.TabIndex = 7;
