@@ -23,6 +23,7 @@ namespace C1.Win.C1FlexGrid
 		private Control editor;
 		private int editRow, editCol;
 		private bool validating, redraw = true;
+		internal bool shrunk;
 		private int row = 1, col = 1, rowSel = 1, colSel = 1;
 		private object dataSource;
 		private DataTable table;
@@ -81,7 +82,7 @@ namespace C1.Win.C1FlexGrid
 		public bool Redraw
 		{
 			get { return redraw; }
-			set { redraw = value; if (value) Invalidate(); }
+			set { redraw = value; if (value) LayoutGrid(); }
 		}
 
 		#region Data
@@ -110,38 +111,50 @@ namespace C1.Win.C1FlexGrid
 				LayoutGrid();
 			}
 		}
-		private void TableChanged(object sender, DataRowChangeEventArgs e) { BindRows(); LayoutGrid(); }
-		private void TableCleared(object sender, DataTableClearEventArgs e) { BindRows(); LayoutGrid(); }
+		private void TableChanged(object sender, DataRowChangeEventArgs e) { if (BindRows()) LayoutGrid(); else Invalidate(); }
+		private void TableCleared(object sender, DataTableClearEventArgs e) { if (BindRows()) LayoutGrid(); else Invalidate(); }
 		private void TableColumnChanged(object sender, DataColumnChangeEventArgs e) { Invalidate(); }
 
-		// The data rows and columns of a bound grid are made anew after its fixed ones, and the
-		// last fixed row shows the column names.
+		// The data rows and columns of a bound grid follow its fixed ones, made anew unless they
+		// already match the table's (so their sizes and cell styles stay), and the last fixed row
+		// shows the column names.
 		internal void Bind()
 		{
 			if (table == null || Cols == null)
 				return;
-			Cols.Resize(Cols.Fixed);
+			bool keep = Cols.Count == Cols.Fixed + table.Columns.Count;
+			for (int i = 0; keep && i < table.Columns.Count; i++)
+				keep = Cols[Cols.Fixed + i].Name == table.Columns[i].ColumnName && Cols[Cols.Fixed + i].DataType == table.Columns[i].DataType;
+			if (!keep)
+				Cols.Resize(Cols.Fixed);
+			int c = Cols.Fixed;
 			foreach (DataColumn dc in table.Columns)
 			{
-				Cols.items.Add(new Column { grid = this, Name = dc.ColumnName, DataType = dc.DataType });
+				if (!keep)
+					Cols.items.Add(new Column { grid = this, Name = dc.ColumnName, DataType = dc.DataType });
 				if (Rows.Fixed > 0 && Rows.Count >= Rows.Fixed)
-					data[(Rows[Rows.Fixed - 1], Cols[Cols.Count - 1])] = dc.ColumnName;
+					data[(Rows[Rows.Fixed - 1], Cols[c])] = dc.ColumnName;
+				c++;
 			}
 			BindRows();
 		}
-		private void BindRows()
+		// True when the rows were made anew.
+		private bool BindRows()
 		{
 			if (Rows.Count < Rows.Fixed)
 				Rows.Resize(Rows.Fixed);
-			if (Rows.Count != Rows.Fixed + table.Rows.Count)
-			{
-				Rows.Resize(Rows.Fixed);
-				Rows.Resize(Rows.Fixed + table.Rows.Count);
-			}
+			if (Rows.Count == Rows.Fixed + table.Rows.Count)
+				return false;
+			Rows.Resize(Rows.Fixed);
+			Rows.Resize(Rows.Fixed + table.Rows.Count);
+			return true;
 		}
 		// Drops the cells of rows and columns that are gone.
 		internal void Prune()
 		{
+			if (!shrunk)
+				return;
+			shrunk = false;
 			HashSet<Row> rs = new HashSet<Row>(Rows.items);
 			HashSet<Column> cs = new HashSet<Column>(Cols.items);
 			Prune(data, rs, cs); Prune(cellStyles, rs, cs); Prune(checks, rs, cs);
@@ -287,9 +300,11 @@ namespace C1.Win.C1FlexGrid
 			Prune();
 			if (row >= Rows.Count) row = rowSel = Rows.Count - 1;
 			if (col >= Cols.Count) col = colSel = Cols.Count - 1;
-			Fit(vs, Rows.items, Rows.Fixed, ClientSize.Height);
+			if (!redraw)
+				return;
+			Fit(vs, Rows.items, Rows.Fixed, DataHeight);
 			Fit(hs, Cols.items, Cols.Fixed, DataWidth);
-			if (hs.Visible) Fit(vs, Rows.items, Rows.Fixed, DataHeight);
+			Fit(vs, Rows.items, Rows.Fixed, DataHeight);
 			Invalidate();
 		}
 		protected override void OnResize(EventArgs e)

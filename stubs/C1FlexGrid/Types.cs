@@ -271,6 +271,7 @@ namespace C1.Win.C1FlexGrid
 		}
 		internal void Resize(int count)
 		{
+			if (items.Count > count) grid.shrunk = true;
 			while (items.Count > count) items.RemoveAt(items.Count - 1);
 			while (items.Count < count) items.Add(new T { grid = grid });
 		}
