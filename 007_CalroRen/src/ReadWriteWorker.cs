@@ -812,7 +812,6 @@ namespace CalroRen
 								SendRTD(rtsr, true);
 							}
 
-							if (!emulation)
 							{
 								foreach (RuntimeDataItem rdi in absList)
 								{

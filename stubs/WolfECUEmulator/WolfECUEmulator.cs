@@ -37,6 +37,9 @@ namespace WolfECUEmulator
 		{
 			this.version = version;
 			this.name = name;
+			// Tacho red (8000) and yellow (7000) lines of the shipped memory map, high byte first;
+			// the program asks about them when they read zero.
+			map[6194] = 0x1F; map[6195] = 0x40; map[6196] = 0x1B; map[6197] = 0x58;
 		}
 
 		public override object InitializeLifetimeService()
