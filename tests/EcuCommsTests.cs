@@ -55,6 +55,7 @@ namespace CalroRen.Tests
             finally
             {
                 rww.Stop();
+                WolfGrid.OnAddToQueue -= rww.AddToQueue;
                 for (int i = 0; i < 100 && rww.IsAlive(); i++) Thread.Sleep(100);
                 RemotingServices.Disconnect(emu);
                 foreach (IChannel c in ChannelServices.RegisteredChannels.Where(c => c.ChannelName == "emu" || c.ChannelName == "http"))

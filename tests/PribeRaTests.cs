@@ -3,6 +3,9 @@ using System.IO;
 using PribeRa;
 using Xunit;
 
+// WinForms under Mono and the program's static grid events don't bear test classes running side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CalroRen.Tests
 {
     public class PribeRaTests
