@@ -84,8 +84,8 @@ namespace CalroRen.Tests
                     // An edit as the program queues it: split into 32-byte blocks on the grid's queue.
                     WolfGrid.OnAddToQueueWrapper(3840, edit);
                     // Queued edits go out only once the map has been read in full.
-                    Assert.True(WaitFor(() => emu.ReadECUData(65536, out total)[3840 + 39] == 40));
-                    Assert.Equal(edit, emu.ReadECUData(65536, out total).Skip(3840).Take(40));
+                    // Both blocks, in whichever order the queue sends them.
+                    Assert.True(WaitFor(() => emu.ReadECUData(65536, out total).Skip(3840).Take(40).SequenceEqual(edit)));
                 });
             }
             finally
