@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
 using GALDALOR.Instruments.Knob;
 using PribeRa;
 using Xunit;
@@ -9,11 +11,180 @@ namespace CalroRen.Tests
 {
     public class MapToolsTests
     {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
         static string DataDir()
         {
             var d = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
             return Path.Combine(d.FullName, "007_CalroRen", "data");
+        }
+
+        // Encrypts a settings pair as the program keeps it and loads it into a tree.
+        static WolfTree LoadTree(frmControlView cv, string csv, string mem, string csvText = null)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "maptools");
+            Directory.CreateDirectory(dir);
+            string c = Path.Combine(dir, csv), m = Path.Combine(dir, mem);
+            File.WriteAllText(c + ".plain", csvText ?? File.ReadAllText(Path.Combine(DataDir(), csv)));
+            new IxdeLio().EncryptFile(c + ".plain", c + ".enc");
+            new IxdeLio().EncryptFile(Path.Combine(DataDir(), mem), m + ".enc");
+            Assert.True(cv.LoadPersonalityFile(c + ".enc", m + ".enc", cv.Root));
+            return cv.Root;
+        }
+
+        static void Handler(object f, string name)
+        {
+            f.GetType().GetMethod(name, Any, null, new[] { typeof(object), typeof(System.EventArgs) }, null).Invoke(f, new object[] { null, null });
+        }
+
+        static void Set(object o, string f, object v) { typeof(frmMain).GetField(f, Any).SetValue(o, v); }
+
+        // The main window's own fields that the trim handlers read, without its start-up (which
+        // reads and encrypts the settings beside the running executable).
+        static frmMain Main(byte[] map, string csvText = null)
+        {
+            var m = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+            foreach (FieldInfo f in typeof(frmMain).GetFields(Any))
+                if (f.GetValue(m) == null && typeof(System.ComponentModel.Component).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(System.Type.EmptyTypes) != null)
+                    f.SetValue(m, System.Activator.CreateInstance(f.FieldType));
+            var cv = new frmControlView("tfolder.enc");
+            LoadTree(cv, "tfolder.csv", "tfolder.mem", csvText);
+            Set(m, "ControlViewForm", cv);
+            Set(m, "mainMap", map);
+            Set(m, "wtn", cv.Root.Nodes[0]);
+            ((WolfGrid)typeof(frmMain).GetField("wolfGrid", Any).GetValue(m)).CurrentNode = (WolfTreeNode)cv.Root.Nodes[0];
+            Set(m, "tappFileParser", new TAppFileParser(null, null));
+            Set(m, "DashboardViewForm", new frmDashboard(PribeRaFile.FileVersion.V5, false, false));
+            return m;
+        }
+
+        // Closes the message box that the action raises and returns its text.
+        static string Message(System.Action a)
+        {
+            string text = null;
+            var t = new Timer { Interval = 300 };
+            t.Tick += (o, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        text = (string)f.GetType().GetField("msgbox_text", Any).GetValue(f);
+                        f.Close();
+                    }
+            };
+            t.Start();
+            a();
+            t.Stop();
+            return text;
+        }
+
+        static byte[] Map()
+        {
+            var map = new byte[PribeRaFile.sizeV5];
+            foreach (int[] p in new[] { new[] { 6192, 7500 }, new[] { 6194, 8000 }, new[] { 6196, 7000 } }) { map[p[0]] = (byte)(p[1] >> 8); map[p[0] + 1] = (byte)p[1]; }
+            return map;
+        }
+
+        static ushort Cell(byte[] map, int i) { return (ushort)(map[2 * i] << 8 | map[2 * i + 1]); }
+
+        [Fact]
+        public void OverallFuelTrimScalesEveryCellAndCapsAt8191()
+        {
+            var map = Map();
+            map[0] = 1000 >> 8; map[1] = 1000 & 255; map[2] = 8000 >> 8; map[3] = 8000 & 255;
+            frmMain m = Main(map);
+            typeof(frmMain).GetMethod("OnFuelMapOverallTrim", Any).Invoke(m, new object[] { 10.0 });
+            Assert.Equal(1100, Cell(m.MAP, 0));
+            Assert.Equal(8191, Cell(m.MAP, 1));
+        }
+
+        [Fact]
+        public void MapTrimPeaksAtItsSetPoint()
+        {
+            // Only 4000 rpm (column 32) at 50% load (row 7) is trimmed; 0 rpm and 0% load stay.
+            var map = Map();
+            foreach (int i in new[] { 7 * 128 + 32, 7 * 128 + 16, 32 }) { map[2 * i] = 1000 >> 8; map[2 * i + 1] = 1000 & 255; }
+            frmMain m = Main(map);
+            typeof(frmMain).GetMethod("OnMapTrimmed", Any).Invoke(m, new object[] { new TrimVals(0, 0, 0, 0, 10, 0, 0, 0, 0), true });
+            Assert.Equal(1100, Cell(m.MAP, 7 * 128 + 32));
+            Assert.Equal(1050, Cell(m.MAP, 7 * 128 + 16));
+            Assert.Equal(1000, Cell(m.MAP, 32));
+        }
+
+        [Fact]
+        public void MapTrimNeedsThe4000RpmBreakpoint()
+        {
+            string csv = File.ReadAllText(Path.Combine(DataDir(), "tfolder.csv")).Replace("2048,xRPM,yLoad", "2048,xVac128,yLoad");
+            var map = Map();
+            map[2 * 32] = 1000 >> 8; map[2 * 32 + 1] = 1000 & 255;
+            frmMain m = Main(map, csv);
+            string text = Message(() => typeof(frmMain).GetMethod("OnMapTrimmed", Any).Invoke(m, new object[] { new TrimVals(10, 10, 10, 10, 10, 10, 10, 10, 10), true }));
+            Assert.Equal("Missing either 0, 4000, or 8000 rpm on Axis. Cannot trim map", text);
+            Assert.Equal(1000, Cell(m.MAP, 32));
+        }
+
+        [Fact]
+        public void ImportCopiesAVersion4MapThroughTheAlternateNames()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "maptools");
+            WolfTree v4 = LoadTree(new frmControlView("a"), "tfolderimport.csv", "tfolderimport.mem");
+            WolfTree v5 = LoadTree(new frmControlView("b"), "tfolder.csv", "tfolder.mem");
+            new IxdeLio().EncryptFile(Path.Combine(DataDir(), "taltnames.csv"), Path.Combine(dir, "taltnames.enc"));
+            var old = new byte[PribeRaFile.sizeV4];
+            old[0] = 2000 >> 8; old[1] = 2000 & 255; old[6145] = 250; old[6146] = 6800 >> 8; old[6147] = 6800 & 255;
+            using (var f = new frmImport(v4, v5, "5.1", Path.Combine(dir, "taltnames.enc")))
+            {
+                typeof(frmImport).GetField("v4Map", Any).SetValue(f, old);
+                typeof(frmImport).GetField("maxV4", Any).SetValue(f, v4.CountAdjustables());
+                object[] args = { v4.Nodes, 0, null };
+                typeof(frmImport).GetMethod("CrossReferenceAdjustableNames", Any).Invoke(f, args);
+                Assert.Equal(4, args[1]);
+                Handler(f, "OnImport");
+                Assert.Equal(2000, Cell(f.ImportedMap, 0));
+                Assert.Equal(6800, Cell(f.ImportedMap, 6192 / 2));
+                Assert.Equal(250, Cell(f.ImportedMap, 6144 / 2));
+            }
+        }
+
+        [Fact]
+        public void VerifyMapListsAnOutOfRangeValue()
+        {
+            var cv = new frmControlView("v");
+            AdjustableDataItem item = LoadTree(cv, "tfolder.csv", "tfolder.mem").FindAdjustableNasty("aiST_Enable");
+            var map = Map();
+            map[6288] = 7;
+            uint x = 0, y = 0;
+            Assert.False(item.TestValue(map, ref x, ref y));
+            using (var f = new frmVerifyMap(new System.Collections.ArrayList { new BadItem(item, x, y, "Configuration >> Self Tuning") }, cv))
+            {
+                Handler(f, "OnLoad");
+                var lv = (ListView)typeof(frmVerifyMap).GetField("lv", Any).GetValue(f);
+                Assert.Equal(new[] { "Configuration >> Self Tuning", "Self Tune Enable", "6288", "7", "0-1" },
+                    lv.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void MemoryViewWritesAtTheSelectedAddress()
+        {
+            ushort at = 0; byte[] sent = null;
+            WolfGrid.addToQueue q = (o, d) => { at = o; sent = d; };
+            WolfGrid.sendRefresh r = () => { };
+            WolfGrid.OnAddToQueue += q; WolfGrid.SendRefresh += r;
+            try
+            {
+                using (var f = new frmMemory(null, 3592, 2, 1))
+                {
+                    Handler(f, "OnLoad");
+                    Assert.Equal("3592", ((TextBox)typeof(frmMemory).GetField("txtEnd", Any).GetValue(f)).Text);
+                    ((TextBox)typeof(frmMemory).GetField("txtValue", Any).GetValue(f)).Text = "1200";
+                    Handler(f, "OnWrite");
+                }
+            }
+            finally { WolfGrid.OnAddToQueue -= q; WolfGrid.SendRefresh -= r; }
+            Assert.Equal(3592, at);
+            Assert.Equal(new byte[] { 0x04, 0xB0 }, sent);
         }
 
         [Fact]

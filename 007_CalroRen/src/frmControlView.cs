@@ -933,12 +933,12 @@ namespace CalroRen
 					if(addi.IsTable)
 					{
 						// Rows run over the x-axis count and columns over the y-axis count. Every
-						// cell is tested on each pass.
+						// cell is tested on the first pass only.
 						for(int dr =0;dr<addi.xAxis.Count;dr++)
 						{
 							for(int dc =0;dc<addi.yAxis.Count;dc++)
 							{
-								if(!addi.TestValue(map,dr,dc,ref x,ref y))
+								if(loopcount == 0 && !addi.TestValue(map,dr,dc,ref x,ref y))
 								{
 									WolfTreeNode tn = FindFolder(tv.Nodes,addi.FolderID);
 									string strnodeFolder = GetFolderString(tn);
@@ -949,7 +949,7 @@ namespace CalroRen
 					}
 					else
 					{
-						if(!addi.TestValue(map,ref x,ref y))
+						if(loopcount == 0 && !addi.TestValue(map,ref x,ref y))
 						{
 							WolfTreeNode tn = FindFolder(tv.Nodes,addi.FolderID);
 							string strnodeFolder = GetFolderString(tn);

@@ -328,9 +328,10 @@ namespace CalroRen
 				{
 					AdjustableDataItem v5Item = wolfTree5.FindAdjustableNasty(item.NastyName);
 					
-					if(v5Item == null && htAltNames.ContainsKey(item.NastyName))
+					if(v5Item == null && htAltNames.ContainsValue(item.NastyName))
 					{
-						v5Item = wolfTree5.FindAdjustableNasty(htAltNames[item.NastyName].ToString());
+						foreach(AdjustableDataItem a5 in FindAdjustablesNastyList(item.NastyName))
+							v5Item = a5;
 					}
 
 					if(v5Item != null)
@@ -468,6 +469,7 @@ namespace CalroRen
 						// A pass with no writer fills matchCount, so the percentage can go in the
 						// report header above the rows.
 						CrossReferenceAdjustableNames(wolfTree4.Nodes, ref matchCount, null);
+						lv4.Items.Clear();
 			
 						// With maxV4 at zero this is 0/0 and prints NaN. For example, 257 matches
 						// of 514 gives 50%.
@@ -484,6 +486,7 @@ namespace CalroRen
 						this.verifyBar.Value = 0;
 						lblAction.Text = "Analyzing:";
 						lblAction.Refresh();
+						matchCount = 0;
 						CrossReferenceAdjustableNames(wolfTree4.Nodes, ref matchCount, sw1);
 
 						lblCompat.Text = "Compatibility: " + dConvert + "%";
@@ -495,6 +498,7 @@ namespace CalroRen
 						lblAction.Text = "Counting:";
 						lblAction.Refresh();
 						FindNoneReferencedNames(wolfTree5.Nodes, ref matchCount, null);
+						lv5.Items.Clear();
 
 						dConvert = Math.Round((double)((double)matchCount/(double)maxV5)*100.0,1);
 
