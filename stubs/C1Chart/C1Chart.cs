@@ -22,6 +22,25 @@ namespace C1.Win.C1Chart
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
 			ChartArea = new ChartArea(this);
 			ChartGroups = new ChartGroupsCollection(new ChartGroup(this, ChartArea.AxisY), new ChartGroup(this, ChartArea.AxisY2));
+			DataChanged += OnDataChanged;
+		}
+
+		private static event EventHandler DataChanged;
+		// A data value or style changed: every chart repaints, on its own thread.
+		internal static void Touch()
+		{
+			DataChanged?.Invoke(null, EventArgs.Empty);
+		}
+		private void OnDataChanged(object sender, EventArgs e)
+		{
+			if (!IsHandleCreated || IsDisposed) return;
+			if (InvokeRequired) BeginInvoke(new MethodInvoker(Invalidate));
+			else Invalidate();
+		}
+		protected override void Dispose(bool disposing)
+		{
+			DataChanged -= OnDataChanged;
+			base.Dispose(disposing);
 		}
 
 		public void BeginInit() { }
@@ -174,7 +193,7 @@ namespace C1.Win.C1Chart
 					for (int i = 0; i < n; i++)
 						pts[i] = ToPixel(cg, s.X.Value(i), s.Y.Value(i));
 					if (n > 1 && s.LineStyle.Thickness > 0)
-						using (Pen p = MakePen(s.LineStyle)) g.DrawLines(p, pts);
+						using (Pen p = MakePen(s.LineStyle.Color, s.LineStyle.Pattern, s.LineStyle.Thickness)) g.DrawLines(p, pts);
 					foreach (PointF pt in pts)
 						DrawSymbol(g, s.SymbolStyle, pt);
 					foreach (PointStyle ps in cg.ChartData.PointStylesList)
@@ -187,10 +206,10 @@ namespace C1.Win.C1Chart
 			if (ChartArea.AxisX.ScrollBar.Visible)
 				DrawScrollBar(g);
 		}
-		private static Pen MakePen(LineStyle ls)
+		private static Pen MakePen(Color color, LinePatternEnum pattern, int thickness)
 		{
-			Pen p = new Pen(ls.Color, Math.Max(1, ls.Thickness));
-			if (ls.Pattern == LinePatternEnum.Dash) p.DashStyle = DashStyle.Dash;
+			Pen p = new Pen(color, Math.Max(1, thickness));
+			if (pattern == LinePatternEnum.Dash) p.DashStyle = DashStyle.Dash;
 			return p;
 		}
 		private static void DrawSymbol(Graphics g, SymbolStyle ss, PointF c)
@@ -222,7 +241,7 @@ namespace C1.Win.C1Chart
 			string fmt = axis.AnnoFormatString ?? (axis.AnnoFormat == FormatEnum.DecimalPoints ? "0.##" : "0.###");
 			bool right = axis == ChartArea.AxisY2;
 			using (Pen p = new Pen(fc, Math.Max(1, axis.Thickness)))
-			using (Pen gp = MakePen(new LineStyle { Color = axis.GridMajor.Color, Pattern = axis.GridMajor.Pattern }))
+			using (Pen gp = MakePen(axis.GridMajor.Color, axis.GridMajor.Pattern, 1))
 			{
 				if (horizontal) g.DrawLine(p, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
 				else g.DrawLine(p, right ? plot.Right : plot.Left, plot.Top, right ? plot.Right : plot.Left, plot.Bottom);

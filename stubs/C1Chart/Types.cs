@@ -26,23 +26,31 @@ namespace C1.Win.C1Chart
 	}
 	public delegate void ShowTooltipEventHandler(object sender, ShowTooltipEventArgs e);
 
+	// A change to a style or a data value repaints the charts (C1Chart.Touch): a series may be
+	// shown by more than one chart.
 	public class LineStyle
 	{
-		public Color Color { get; set; } = Color.Blue;
-		public LinePatternEnum Pattern { get; set; }
-		public int Thickness { get; set; } = 1;
+		private Color color = Color.Blue;
+		private LinePatternEnum pattern;
+		private int thickness = 1;
+		public Color Color { get { return color; } set { color = value; C1Chart.Touch(); } }
+		public LinePatternEnum Pattern { get { return pattern; } set { pattern = value; C1Chart.Touch(); } }
+		public int Thickness { get { return thickness; } set { thickness = value; C1Chart.Touch(); } }
 	}
 	public class SymbolStyle
 	{
-		public SymbolShapeEnum Shape { get; set; } = SymbolShapeEnum.Box;
-		public Color Color { get; set; } = Color.Blue;
-		public Color OutlineColor { get; set; } = Color.Black;
-		public int Size { get; set; } = 5;
+		private SymbolShapeEnum shape = SymbolShapeEnum.Box;
+		private Color color = Color.Blue, outline = Color.Black;
+		private int size = 5;
+		public SymbolShapeEnum Shape { get { return shape; } set { shape = value; C1Chart.Touch(); } }
+		public Color Color { get { return color; } set { color = value; C1Chart.Touch(); } }
+		public Color OutlineColor { get { return outline; } set { outline = value; C1Chart.Touch(); } }
+		public int Size { get { return size; } set { size = value; C1Chart.Touch(); } }
 	}
 
 	public class ChartDataArray : List<object>
 	{
-		public new object this[int i] { get { return base[i]; } set { base[i] = value; } }
+		public new object this[int i] { get { return base[i]; } set { base[i] = value; C1Chart.Touch(); } }
 		internal double Value(int i) { return Convert.ToDouble(base[i]); }
 	}
 	public class PointData
@@ -60,6 +68,7 @@ namespace C1.Win.C1Chart
 					if (a.Count > value) a.RemoveRange(value, a.Count - value);
 					while (a.Count < value) a.Add(0d);
 				}
+				C1Chart.Touch();
 			}
 		}
 	}
