@@ -4,6 +4,8 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
@@ -30,6 +32,7 @@ namespace WolfECUEmulator
 		private byte[] map = new byte[65536];
 		private byte[] ram = new byte[65536];
 		private ArrayList items = new ArrayList();
+		private Hashtable sweeps = new Hashtable();
 		private Stopwatch clock = Stopwatch.StartNew();
 		private string version, name;
 
@@ -49,8 +52,55 @@ namespace WolfECUEmulator
 
 		public void SetRTDList(ArrayList rtdList)
 		{
+			rtdList = rtdList ?? new ArrayList();
+			ArrayList shipped = ShippedRuntimeData();
+			Hashtable ranges = new Hashtable();
+			foreach (RuntimeDataItem rdi in rtdList)
+				ranges[rdi] = Sweep(rdi, shipped);
 			lock (this)
-				items = rtdList ?? new ArrayList();
+			{
+				items = rtdList;
+				sweeps = ranges;
+			}
+		}
+
+		// The runtime data of this unit's version as the program ships it (trtdata.enc beside
+		// this program): the items come over without their data types.
+		private ArrayList ShippedRuntimeData()
+		{
+			string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "trtdata.enc");
+			RuntimeData rd = new RuntimeData();
+			double ver;
+			if (!File.Exists(file) || !double.TryParse(version, NumberStyles.Float, CultureInfo.InvariantCulture, out ver) || !rd.LoadRTD(file))
+				return new ArrayList();
+			return rd.InitRTDList(ref ver, out ushort areas) ?? new ArrayList();
+		}
+
+		// The raw counts from the item's type's Min to its Max (the types are linear), within
+		// what its bytes hold; an item of no known type sweeps all its bytes hold.
+		private static double[] Sweep(RuntimeDataItem rdi, ArrayList shipped)
+		{
+			double full = Math.Pow(256, rdi.Size) - 1;
+			foreach (RuntimeDataItem s in shipped)
+			{
+				PribeRaRTDType t = s.RTDataType;
+				if (t == null || s.ZeroBasedOffset != rdi.ZeroBasedOffset || s.Absolute != rdi.Absolute)
+					continue;
+				double max = t.GetMaxY(double.MaxValue), at0 = Converted(t, rdi, 0), slope = (Converted(t, rdi, full) - at0) / full;
+				if (slope <= 0)
+					break;
+				return new[] { Math.Max(0, Math.Min(full, (t.Min - at0) / slope)), Math.Max(0, Math.Min(full, (max - at0) / slope)) };
+			}
+			return new[] { 0, full };
+		}
+
+		private static double Converted(PribeRaRTDType t, RuntimeDataItem rdi, double raw)
+		{
+			byte[] area = new byte[rdi.ZeroBasedOffset + rdi.Size];
+			uint v = (uint)raw;
+			for (int i = rdi.Size - 1; i >= 0; i--, v >>= 8)
+				area[rdi.ZeroBasedOffset + i] = (byte)v;
+			return t.ConvertedValue(area, ref v);
 		}
 
 		public bool Ping()
@@ -100,12 +150,13 @@ namespace WolfECUEmulator
 			chunk = new byte[length];
 			lock (this)
 			{
-				// Every item sweeps up and down over ten seconds, each from its own phase; one-byte
-				// items over 0-255, wider ones over 0-511 (e.g. 0-8000 rpm at 15.625 a count).
+				// Every item sweeps up and down its range over ten seconds, each from its own phase
+				// (e.g. RPM over 0-10000 rpm).
 				foreach (RuntimeDataItem rdi in items)
 				{
 					double t = (clock.ElapsedMilliseconds + rdi.ZeroBasedOffset * 333) % 10000 / 5000.0;
-					uint v = (uint)((t > 1 ? 2 - t : t) * (rdi.Size == 1 ? 255 : 511));
+					double[] r = (double[])sweeps[rdi];
+					uint v = (uint)Math.Round(r[0] + (t > 1 ? 2 - t : t) * (r[1] - r[0]));
 					for (int i = rdi.Size - 1; i >= 0 && rdi.ZeroBasedOffset + i < ram.Length; i--, v >>= 8)
 						ram[rdi.ZeroBasedOffset + i] = (byte)v;
 				}
