@@ -162,6 +162,22 @@ namespace CalroRen.Tests
         }
 
         [Fact]
+        public void ChangeValuesBoxTakesOnlyWhatTheGridApplies()
+        {
+            using (var f = new frmGridMultiChange(null))
+            {
+                var box = (TextBox)typeof(frmGridMultiChange).GetField("txtEdit", Any).GetValue(f);
+                MethodInfo press = typeof(Control).GetMethod("OnKeyPress", Any);
+                foreach (char c in "a=+-.5\b")
+                {
+                    var e = new KeyPressEventArgs(c);
+                    press.Invoke(box, new object[] { e });
+                    Assert.Equal(c == 'a', e.Handled);
+                }
+            }
+        }
+
+        [Fact]
         public void CopyTextCopiesTheFolderAndTheRightClickedItem()
         {
             WolfTreeNode wtn = Node("Injectors");

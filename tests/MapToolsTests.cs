@@ -166,6 +166,33 @@ namespace CalroRen.Tests
         }
 
         [Fact]
+        public void VerifyMapChecksTheFirstTableToo()
+        {
+            var cv = new frmControlView("v");
+            LoadTree(cv, "tfolder.csv", "tfolder.mem");
+            typeof(frmControlView).GetMethod("BuildFolderIDMap", Any).Invoke(cv, null);
+            var map = Map();
+            map[0] = 0xFF; map[1] = 0xFF;   // the Fuel Map's first cell, above its 8191
+            typeof(frmControlView).GetField("Dont_Show_BadList", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, (byte)0);
+            Assert.Equal("This ECU contains some corrupt values. Would you like to see Specific Details", Message(() => cv.DataCheck(map)));
+        }
+
+        [Fact]
+        public void MemoryDiffListsATableCellAtItsOwnOffset()
+        {
+            WolfTree tree = LoadTree(new frmControlView("d"), "tfolder.csv", "tfolder.mem");
+            byte[] a = Map(), b = Map();
+            b[3332] = 5;   // a Fuel Map cell
+            using (var f = new frmMemDiff(PribeRaFile.FileVersion.V5))
+            {
+                ((ProgressBar)typeof(frmMemDiff).GetField("pbProcessing", Any).GetValue(f)).Maximum = tree.CountAdjustables();
+                f.RecurseCompare(tree.Nodes, a, b);
+                ListViewItem row = ((ListView)typeof(frmMemDiff).GetField("lvDiff", Any).GetValue(f)).Items.Cast<ListViewItem>().Single();
+                Assert.Equal(new[] { "Fuel Map", "3332" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text });
+            }
+        }
+
+        [Fact]
         public void MemoryViewWritesAtTheSelectedAddress()
         {
             ushort at = 0; byte[] sent = null;

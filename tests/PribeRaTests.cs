@@ -32,5 +32,19 @@ namespace CalroRen.Tests
             Assert.Equal(1, areas);
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void TemperaturesBelowZeroReadNegative()
+        {
+            string plain = Path.GetTempFileName(), enc = Path.GetTempFileName();
+            File.WriteAllText(plain, "[VERSION=1.0]\nAir Temperature, rtCP64, 1, AIRTEMP, DASH_AIRTEMP\n");
+            new IxdeLio().EncryptFile(plain, enc);
+            var rtd = new RuntimeData();
+            Assert.True(rtd.LoadRTD(enc));
+            double ver = 1.0;
+            rtd.InitRTDList(ref ver, out ushort areas);
+            Assert.Equal(-54, rtd.ConvertValues(new RuntimeDataReadState(0, new byte[] { 10 })).AirTemp);
+            File.Delete(plain); File.Delete(enc);
+        }
     }
 }

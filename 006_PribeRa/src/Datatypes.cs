@@ -735,9 +735,8 @@ namespace PribeRa
         override public double ConvertedValue(byte[] readArea, ref UInt32 rawValue)
         {
             rawValue = RawValue(readArea);
-            // Offset by 64 so raw 0..255 maps to -64..191. The subtraction is unsigned, so raw
-            // values below 64 wrap around in UInt32 instead of going negative.
-            return (rawValue - 64);
+            // Offset by 64 so raw 0..255 maps to -64..191.
+            return ((double)rawValue - 64);
         }
         override public double GetMaxY(double maxY)
         {

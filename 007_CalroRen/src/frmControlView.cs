@@ -445,11 +445,11 @@ namespace CalroRen
             // rest on partial counts and are overwritten on pass 1.
             for ( int loopcount = 0; loopcount < 2; loopcount++)
             {
-			// Walks from the last item down to index 1; index 0 is not visited. Going backwards
+			// Walks from the last item down to index 0. Going backwards
 			// means an output-pin item stored after its on/off switch in the same folder is seen
 			// before that switch, so Is_Red_Component and Redding_Index are already set when the
 			// switch is coloured.
-			for (int j= wfp.Count-1; j >0; j--)
+			for (int j= wfp.Count-1; j >= 0; j--)
 			{
 				AdjustableDataItem addi = (AdjustableDataItem)(wfp[j]);
 

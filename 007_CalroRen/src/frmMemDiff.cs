@@ -574,7 +574,7 @@ namespace CalroRen
 							// only shown.
 							if ( valSrc != valDest ) 
 							{
-								int offset = wa.GetOffset(row, col);
+								int offset = wa.GetOffset(row + 1, col + 1);
 
 								ListViewItem lvi = lvDiff.Items.Add(wtn.Text);
 								lvi.SubItems.Add(wa.Name);

@@ -385,10 +385,9 @@ namespace CalroRen
 		{
 			if(txtValue.Text.Length != 0)
 			{
-				if(PribeRa.PribeRaGeneral.IsDecimal(txtValue.Text))
+				if(PribeRa.PribeRaGeneral.IsDecimal(txtValue.Text) && float.TryParse(txtValue.Text, out float convert))
 				{
 					btnWrite.Enabled = true;
-					int convert = int.Parse(txtValue.Text);
 					if(rbtOne.Checked)
 					{
 						if(convert > 255)

@@ -141,11 +141,11 @@ namespace GALDALOR.Instruments.Common
 			PointF[] at = { new PointF((float)(_labelRadius * Math.Sin(a)), (float)(_labelRadius * Math.Cos(a))) };
 			g.Transform.TransformPoints(at);
 			string text = Math.Round(v, 6).ToString();
-			SizeF size = g.MeasureString(text, _font);
 			using (SolidBrush b = new SolidBrush(_labelColor))
 			{
 				System.Drawing.Drawing2D.Matrix m = g.Transform;
 				g.ResetTransform();
+				SizeF size = g.MeasureString(text, _font);
 				g.DrawString(text, _font, b, at[0].X - size.Width / 2, at[0].Y - size.Height / 2);
 				g.Transform = m;
 			}

@@ -7,7 +7,7 @@ namespace CalroRen
 	public class frmGridMultiChange : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label lblHint;
-		private System.Windows.Forms.TextBox txtEdit;
+		private GMCTextBox txtEdit;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
 
@@ -27,7 +27,7 @@ namespace CalroRen
 		private void InitializeComponent()
 		{
 			this.lblHint = new System.Windows.Forms.Label();
-			this.txtEdit = new System.Windows.Forms.TextBox();
+			this.txtEdit = new GMCTextBox();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
