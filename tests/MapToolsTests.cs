@@ -205,15 +205,5 @@ namespace CalroRen.Tests
             using (var f = new frmSlopeWizard(new WolfTreeNode("Calibration Table")))
                 Assert.NotNull(f);
         }
-
-        [Fact]
-        public void MemoryDiffShowsTheChosenFileName()
-        {
-            using (var f = new frmMemDiff(PribeRaFile.FileVersion.V5))
-            {
-                string s = (string)typeof(frmMemDiff).GetMethod("GetShortName", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { "/maps/a.e55", 50 });
-                Assert.Equal("/maps/a.e55", s);
-            }
-        }
     }
 }

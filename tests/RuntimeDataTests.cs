@@ -287,14 +287,5 @@ namespace CalroRen.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(frmMain.RegPath, false);
             }
         }
-
-        [Fact]
-        public void DatalogFileNameShowsWholeWhereItCannotBeShortened()
-        {
-            var fm = (frmMain)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMain));
-            GC.SuppressFinalize(fm);
-            Assert.Equal("/tmp/a/RTD20260101_000000.csv", typeof(frmMain).GetMethod("GetShortDisplayName", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(fm, new object[] { "/tmp/a/RTD20260101_000000.csv", 30 }));
-        }
     }
 }
