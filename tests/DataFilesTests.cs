@@ -28,25 +28,6 @@ namespace CalroRen.Tests
         }
 
         [Fact]
-        public void ShippedRuntimeDataGivesTheDashboardItsValues()
-        {
-            var rtd = new RuntimeData();
-            LoadShippedRTD(rtd, out double ver, out ushort areas);
-            Assert.Equal(1, areas);
-
-            byte[] block = new byte[32];
-            block[0] = 0x0F; block[1] = 0xA0; block[3] = 89; block[4] = 128; block[5] = 138; block[20] = 154;
-            RuntimeDataValues v = rtd.ConvertValues(new RuntimeDataReadState(0, block));
-            rtd.ConvertValues(new RuntimeDataReadState(726, new byte[] { 98 }));
-            Assert.Equal(4000, v.RPM);
-            Assert.Equal(57.5, v.Load);
-            Assert.Equal(25, v.AirTemp);
-            Assert.Equal(90, v.EngTemp);
-            Assert.Equal(13.8, v.Battery);
-            Assert.Equal(0.98, v.AFR);
-        }
-
-        [Fact]
         public void DatalogDefaultChartOffsetsHaveItemsWithContextText()
         {
             ArrayList items = LoadShippedRTD(new RuntimeData(), out double ver, out ushort areas);

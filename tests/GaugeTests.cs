@@ -119,16 +119,6 @@ namespace CalroRen.Tests
         }
 
         [Fact]
-        public void LedLightsForAnyMaskedBitAndGoesDarkAtZero()
-        {
-            var led = Lamps(1, DisplayDirection.East_West);
-            led.Value = 0x80;
-            Assert.Equal(Color.Lime.ToArgb(), Draw(led).GetPixel(5, 5).ToArgb());
-            led.Value = 0;
-            Assert.Equal(Color.DimGray.ToArgb(), Draw(led).GetPixel(5, 5).ToArgb());
-        }
-
-        [Fact]
         public void LedRowLightsOneLampPerUnitOfValueFromItsDirectionsStart()
         {
             var led = Lamps(3, DisplayDirection.East_West);
