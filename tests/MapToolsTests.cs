@@ -40,9 +40,9 @@ namespace CalroRen.Tests
 
         static void Set(object o, string f, object v) { typeof(frmMain).GetField(f, Any).SetValue(o, v); }
 
-        // The main window's own fields that the trim handlers read, without its start-up (which
-        // reads and encrypts the settings beside the running executable).
-        static frmMain Main(byte[] map, string csvText = null)
+        // The main window's own fields that the trim, folder and view handlers read, without its
+        // start-up (which reads and encrypts the settings beside the running executable).
+        internal static frmMain Main(byte[] map, string csvText = null)
         {
             var m = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
             foreach (FieldInfo f in typeof(frmMain).GetFields(Any))
@@ -53,10 +53,31 @@ namespace CalroRen.Tests
             Set(m, "ControlViewForm", cv);
             Set(m, "mainMap", map);
             Set(m, "wtn", cv.Root.Nodes[0]);
-            ((WolfGrid)typeof(frmMain).GetField("wolfGrid", Any).GetValue(m)).CurrentNode = (WolfTreeNode)cv.Root.Nodes[0];
+            var grid = (WolfGrid)typeof(frmMain).GetField("wolfGrid", Any).GetValue(m);
+            grid.CurrentNode = (WolfTreeNode)cv.Root.Nodes[0];
             Set(m, "tappFileParser", new TAppFileParser(null, null));
             Set(m, "DashboardViewForm", new frmDashboard(PribeRaFile.FileVersion.V5, false, false));
+            // The graph and grid joined as its constructor and start-up join them, and the boost
+            // fields as its field initialisers set them.
+            var chart = (WolfChart2D)typeof(frmMain).GetField("wolf2D", Any).GetValue(m);
+            chart.Initialize(grid);
+            grid.Initialize((RichTextBox)typeof(frmMain).GetField("helpText", Any).GetValue(m), chart, m, null);
+            FieldInfo boost = typeof(frmMain).GetField("boostCalculator", Any);
+            boost.SetValue(m, System.Activator.CreateInstance(boost.FieldType, true));
+            Set(m, "boostRanges", new System.Collections.Generic.List<int> { 107, 100, 93, 86, 78, 71, 64, 57, 50, 43, 36, 29, 21, 14, 7, 0 });
             return m;
+        }
+
+        // Shows the folder of an item as a click in the tree does (AfterSelect): the node to the
+        // form, grid and graph, then the main form's RefreshFolder.
+        internal static WolfTreeNode Folder(frmMain m, string item)
+        {
+            var n = ((frmControlView)typeof(frmMain).GetField("ControlViewForm", Any).GetValue(m)).Root.FindAdjustableNasty(item).ParentFolder;
+            Set(m, "wtn", n);
+            ((WolfGrid)typeof(frmMain).GetField("wolfGrid", Any).GetValue(m)).CurrentNode = n;
+            ((WolfChart2D)typeof(frmMain).GetField("wolf2D", Any).GetValue(m)).CurrentNode = n;
+            typeof(frmMain).GetMethod("RefreshFolder", Any).Invoke(m, new object[] { false });
+            return n;
         }
 
         // Closes the message box that the action raises and returns its text.
@@ -200,10 +221,47 @@ namespace CalroRen.Tests
         }
 
         [Fact]
-        public void SlopeWizardOpensOnATable()
+        public void SlopeWizardDrawsStraightLinesBetweenItsPointsIntoTheTable()
         {
-            using (var f = new frmSlopeWizard(new WolfTreeNode("Calibration Table")))
-                Assert.NotNull(f);
+            frmMain m = Main(new byte[PribeRaFile.sizeV5]);
+            WolfTreeNode cal = Folder(m, "aiIM_CalTable");
+            // Points on whole steps of the table's 100/255 %: each column's value is then within
+            // half a step, and the rounding to the shown place, of the straight line.
+            int[] at = { 0, 9, 21, 31 };
+            double[] y = { 20, 80, 40, 60 };
+            var t = new Timer { Interval = 300 };
+            t.Tick += (o, e) =>
+            {
+                var f = Application.OpenForms.OfType<frmSlopeWizard>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                System.Func<string, Control> c = n => f.Controls.Find(n, true)[0];
+                try
+                {
+                    ((CheckBox)c("chkPoint2")).Checked = ((CheckBox)c("chkPoint3")).Checked = true;
+                    for (int i = 0; i < 4; i++)
+                    {
+                        c("xp" + (i + 1)).Text = cal.FirstAdjustable.xAxis.Data[at[i]].ToString();
+                        c("yp" + (i + 1)).Text = y[i].ToString();
+                    }
+                    ((Button)c("btnCalculate")).PerformClick();
+                    ((Button)c("btnApply")).PerformClick();
+                }
+                finally { if (f.DialogResult == DialogResult.None) f.Close(); }
+            };
+            // The main form's start-up joins the grid's queue and refresh to its map and view.
+            WolfGrid.addToQueue q = m.UpdateMap;
+            WolfGrid.sendRefresh r = m.UpdateView;
+            WolfGrid.OnAddToQueue += q; WolfGrid.SendRefresh += r;
+            try
+            {
+                t.Start();
+                Assert.Null(Message(() => Handler(m, "OnClickSlope")));
+            }
+            finally { t.Stop(); WolfGrid.OnAddToQueue -= q; WolfGrid.SendRefresh -= r; }
+            for (int s = 0; s < 3; s++)
+                for (int i = at[s]; i <= at[s + 1]; i++)
+                    Assert.Equal(y[s] + (y[s + 1] - y[s]) * (i - at[s]) / (at[s + 1] - at[s]), double.Parse(cal.FirstAdjustable.GetValue(i, 0, m.MAP)), 0.25);
         }
     }
 }
