@@ -63,13 +63,13 @@ namespace CalroRen.Tests
         }
 
         // As the main form's RefreshFolder shows a folder: its data table, then the grid.
-        WolfGrid Show(WolfTreeNode wtn, WolfChart2D chart2D = null)
+        WolfGrid Show(WolfTreeNode wtn)
         {
             var wdt = new WolfDataTable(wtn.Text);
             if (wtn.FirstAdjustable.IsTable) wdt.CreateDataTable(wtn, map); else wdt.CreateSimpleTable(wtn, map);
             wtn.DataTable = wdt;
             var grid = new WolfGrid { Size = new System.Drawing.Size(600, 400), CurrentNode = wtn, Folder = "  " + wtn.Parent.Text + " >> " + wtn.Text };
-            grid.Initialize(new RichTextBox(), chart2D ?? new WolfChart2D(), null, null);
+            grid.Initialize(new RichTextBox(), new WolfChart2D(), null, null);
             grid.ChangeGrid(wtn, wtn.FirstAdjustable.IsTable);
             return grid;
         }
@@ -207,33 +207,33 @@ namespace CalroRen.Tests
         }
 
         [Fact]
-        public void GraphsFollowTheTableAndAnEdit()
+        public void GraphsFollowTheTableAndAGridEdit()
         {
-            WolfTreeNode fuel = Node("Fuel Map");
-            WolfGrid grid = Show(fuel);
-            var chart3D = new WolfChart3D();
-            chart3D.Change3DGraph(fuel);
-            Assert.Equal(0, chart3D.ChartGroups[0].ChartData.SetGrid.Z[1, 15]);
-            grid.Select(1, 2);
-            grid.AdjustItems(fuel.FirstAdjustable, "5");
-            // The main form's UpdateView after the grid's refresh.
-            fuel.DataTable.Update3DDataTable(fuel, map);
-            chart3D.ChartGroups[0].ChartData.SetGrid = fuel.DataTable.DataSet3D;
-            Assert.Equal(5.0, chart3D.ChartGroups[0].ChartData.SetGrid.Z[1, 15], 2);
-            Assert.Equal(125.0, chart3D.ChartGroups[0].ChartData.SetGrid.DX);
+            frmMain m = MapToolsTests.Main(map);
+            var grid = (WolfGrid)typeof(frmMain).GetField("wolfGrid", Any).GetValue(m);
+            // The main form's start-up joins the grid's queue and refresh to its map and view.
+            WolfGrid.addToQueue q = m.UpdateMap;
+            WolfGrid.sendRefresh r = m.UpdateView;
+            WolfGrid.OnAddToQueue += q; WolfGrid.SendRefresh += r;
+            try
+            {
+                WolfTreeNode fuel = MapToolsTests.Folder(m, "aiFC_FuelMap");
+                grid.Select(1, 2);
+                grid.AdjustItems(fuel.FirstAdjustable, "5");
+                // The 3D graph is given the grid that the refresh rebuilds from the map.
+                var z = ((WolfChart3D)typeof(frmMain).GetField("ixtaRio", Any).GetValue(m)).ChartGroups[0].ChartData.SetGrid;
+                Assert.Same(fuel.DataTable.DataSet3D, z);
+                Assert.Equal(5.0, z.Z[1, 15], 2);
+                Assert.Equal(125.0, z.DX);
 
-            WolfTreeNode cal = Node("Calibration Table");
-            Assert.True(cal.FirstAdjustable.Is2DGraph);
-            var chart2D = new WolfChart2D();
-            grid = Show(cal, chart2D);
-            chart2D.Change2DGraph(cal);
-            ChartDataSeries cds = chart2D.ChartGroups[0].ChartData.SeriesList[0];
-            Assert.Equal(32, cds.PointData.Length);
-            grid.Select(1, 4);
-            grid.AdjustItems(cal.FirstAdjustable, "50");
-            cal.DataTable.Update2DDataTable(cds, cal, map);
-            Assert.Equal(double.Parse((string)grid[1, 4]), cds.Y[3]);
-            Assert.NotEqual(0, cds.Y[3]);
+                WolfTreeNode cal = MapToolsTests.Folder(m, "aiIM_CalTable");
+                ChartDataSeries cds = ((WolfChart2D)typeof(frmMain).GetField("wolf2D", Any).GetValue(m)).ChartGroups[0].ChartData.SeriesList[0];
+                Assert.Equal(32, cds.PointData.Length);
+                grid.Select(1, 4);
+                grid.AdjustItems(cal.FirstAdjustable, "50");
+                Assert.Equal(50.2, (double)cds.Y[3], 2);
+            }
+            finally { WolfGrid.OnAddToQueue -= q; WolfGrid.SendRefresh -= r; }
         }
 
         [Fact]
