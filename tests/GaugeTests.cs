@@ -1,11 +1,16 @@
 using System;
+using System.Collections;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GALDALOR.Instruments.AGauge;
 using GALDALOR.Instruments.Common;
 using GALDALOR.Instruments.LGauge;
 using GALDALOR.Instruments.NumericLed;
+using GALDALOR.Instruments.Odometer;
 using Xunit;
 
 namespace CalroRen.Tests
@@ -149,6 +154,25 @@ namespace CalroRen.Tests
             Assert.Equal("100", led.Text);
             led.Value = -1234;
             Assert.Equal("---", led.Text);
+        }
+
+        [Fact]
+        public void OdometerDesignerHidesTheAppearanceAndFocusPropertiesItNames()
+        {
+            string[] hidden = { "BackgroundImage", "ForeColor", "RightToLeft", "TabStop", "TabIndex", "CausesValidation", "AutoScrollMargin", "AutoScrollMinSize", "BackColor" };
+            var props = new Hashtable();
+            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(typeof(ScrollableControl)))
+                props[p.Name] = p;
+            string[] others = props.Keys.Cast<string>().Except(hidden).OrderBy(n => n).ToArray();
+            Assert.Equal(hidden.Length + others.Length, props.Count);
+            var counter = new Control();
+            new Container().Add(counter, "counter1"); // the designer names the control after its site
+            using (var designer = new CounterDesigner())
+            {
+                designer.Initialize(counter);
+                ((IDesignerFilter)designer).PostFilterProperties(props);
+            }
+            Assert.Equal(others, props.Keys.Cast<string>().OrderBy(n => n));
         }
     }
 }
