@@ -8,21 +8,29 @@ namespace CalroRen.Tests
 {
     public class DataFilesTests
     {
-        static string DataDir()
+        // The shipped settings and data files (007_CalroRen/data), found from the test's folder upward.
+        internal static string DataDir()
         {
             var d = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
             return Path.Combine(d.FullName, "007_CalroRen", "data");
         }
 
-        static ArrayList LoadShippedRTD(RuntimeData rtd, out double ver, out ushort areas)
+        // A shipped file encrypted as the program keeps it, in a temporary file.
+        internal static string Enc(string name)
         {
-            string dir = DataDir(), enc = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            new IxdeLio().EncryptFile(Path.Combine(dir, "trtdata.csv"), enc);
+            string enc = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            new IxdeLio().EncryptFile(Path.Combine(DataDir(), name), enc);
+            return enc;
+        }
+
+        internal static ArrayList LoadShippedRTD(RuntimeData rtd, out double ver, out ushort areas)
+        {
+            string enc = Enc("trtdata.csv");
             Assert.True(rtd.LoadRTD(enc));
             File.Delete(enc);
             // The program starts InitRTDList from the tapp.cfg version; the file must hold that version.
-            ver = double.Parse(File.ReadAllLines(Path.Combine(dir, "tapp.cfg")).First(l => l.StartsWith("VERSION=")).Substring(8));
+            ver = double.Parse(File.ReadAllLines(Path.Combine(DataDir(), "tapp.cfg")).First(l => l.StartsWith("VERSION=")).Substring(8));
             Assert.True(rtd.VerifyRTDVersion(ver));
             return rtd.InitRTDList(ref ver, out areas);
         }

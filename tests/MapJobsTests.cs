@@ -25,7 +25,7 @@ namespace CalroRen.Tests
             // The main form joins these events to its map (UpdateMap) and view (UpdateView).
             WolfGrid.OnAddToQueue += Queue;
             WolfGrid.SendRefresh += Refresh;
-            string csv = Enc("tfolder.csv"), mem = Enc("tfolder.mem");
+            string csv = DataFilesTests.Enc("tfolder.csv"), mem = DataFilesTests.Enc("tfolder.mem");
             Assert.True(new frmControlView(csv).LoadPersonalityFile(csv, mem, tree));
             File.Delete(csv); File.Delete(mem);
         }
@@ -38,20 +38,6 @@ namespace CalroRen.Tests
 
         void Queue(ushort o, byte[] d) { sent.Add((o, d)); Array.Copy(d, 0, map, o, d.Length); }
         void Refresh() { refreshes++; }
-
-        static string DataDir()
-        {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
-            return Path.Combine(d.FullName, "007_CalroRen", "data");
-        }
-
-        static string Enc(string name)
-        {
-            string enc = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            new IxdeLio().EncryptFile(Path.Combine(DataDir(), name), enc);
-            return enc;
-        }
 
         WolfTreeNode Node(string text) => Find(tree.Nodes, text);
         static WolfTreeNode Find(TreeNodeCollection nodes, string text)
@@ -255,7 +241,7 @@ namespace CalroRen.Tests
         [Fact]
         public void ShippedSettingsGiveFuelAndIgnitionMapsWithTheTrimBreakpoints()
         {
-            var tapp = new TAppFileParser(Enc("tapp.cfg"), new WolfRegistry("Software\\CalroRenTests\\MapJobs", new System.Collections.SortedList(), new System.Collections.SortedList()));
+            var tapp = new TAppFileParser(DataFilesTests.Enc("tapp.cfg"), new WolfRegistry("Software\\CalroRenTests\\MapJobs", new System.Collections.SortedList(), new System.Collections.SortedList()));
             Assert.True(tapp.Load());
             Assert.Equal("CalroRen", tapp.Title);
             foreach (string name in new[] { "Fuel Map", "Ignition Map" })

@@ -13,22 +13,15 @@ namespace CalroRen.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static string DataDir()
-        {
-            var d = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
-            return Path.Combine(d.FullName, "007_CalroRen", "data");
-        }
-
         // Encrypts a settings pair as the program keeps it and loads it into a tree.
         static WolfTree LoadTree(frmControlView cv, string csv, string mem, string csvText = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "maptools");
             Directory.CreateDirectory(dir);
             string c = Path.Combine(dir, csv), m = Path.Combine(dir, mem);
-            File.WriteAllText(c + ".plain", csvText ?? File.ReadAllText(Path.Combine(DataDir(), csv)));
+            File.WriteAllText(c + ".plain", csvText ?? File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), csv)));
             new IxdeLio().EncryptFile(c + ".plain", c + ".enc");
-            new IxdeLio().EncryptFile(Path.Combine(DataDir(), mem), m + ".enc");
+            new IxdeLio().EncryptFile(Path.Combine(DataFilesTests.DataDir(), mem), m + ".enc");
             Assert.True(cv.LoadPersonalityFile(c + ".enc", m + ".enc", cv.Root));
             return cv.Root;
         }
@@ -136,7 +129,7 @@ namespace CalroRen.Tests
         [Fact]
         public void MapTrimNeedsThe4000RpmBreakpoint()
         {
-            string csv = File.ReadAllText(Path.Combine(DataDir(), "tfolder.csv")).Replace("2048,xRPM,yLoad", "2048,xVac128,yLoad");
+            string csv = File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv")).Replace("2048,xRPM,yLoad", "2048,xVac128,yLoad");
             var map = Map();
             map[2 * 32] = 1000 >> 8; map[2 * 32 + 1] = 1000 & 255;
             frmMain m = Main(map, csv);
@@ -151,7 +144,7 @@ namespace CalroRen.Tests
             string dir = Path.Combine(Path.GetTempPath(), "maptools");
             WolfTree v4 = LoadTree(new frmControlView("a"), "tfolderimport.csv", "tfolderimport.mem");
             WolfTree v5 = LoadTree(new frmControlView("b"), "tfolder.csv", "tfolder.mem");
-            new IxdeLio().EncryptFile(Path.Combine(DataDir(), "taltnames.csv"), Path.Combine(dir, "taltnames.enc"));
+            new IxdeLio().EncryptFile(Path.Combine(DataFilesTests.DataDir(), "taltnames.csv"), Path.Combine(dir, "taltnames.enc"));
             var old = new byte[PribeRaFile.sizeV4];
             old[0] = 2000 >> 8; old[1] = 2000 & 255; old[6145] = 250; old[6146] = 6800 >> 8; old[6147] = 6800 & 255;
             using (var f = new frmImport(v4, v5, "5.1", Path.Combine(dir, "taltnames.enc")))
@@ -239,7 +232,7 @@ namespace CalroRen.Tests
         public void IgnitionTrimsFormHasAKnobForEveryDataRow()
         {
             // The shared handlers find a trim's control by the Control field of its tfolder.csv row.
-            string[] names = File.ReadAllLines(Path.Combine(DataDir(), "tfolder.csv"))
+            string[] names = File.ReadAllLines(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv"))
                 .Select(l => l.Split(',')).Where(f => f[0] == "ADJUSTABLE_ITEM" && f[7] == "6").Select(f => f[16]).ToArray();
             Assert.Equal(10, names.Length);
             using (var f = new frmIgnTrims())

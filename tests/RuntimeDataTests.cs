@@ -19,15 +19,8 @@ namespace CalroRen.Tests
     {
         static RuntimeData LoadRTD()
         {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
-            string enc = Path.GetTempFileName();
-            new IxdeLio().EncryptFile(Path.Combine(d.FullName, "007_CalroRen", "data", "trtdata.csv"), enc);
             var rtd = new RuntimeData();
-            Assert.True(rtd.LoadRTD(enc));
-            File.Delete(enc);
-            double ver = 5.1;
-            rtd.InitRTDList(ref ver, out ushort areas);
+            DataFilesTests.LoadShippedRTD(rtd, out double ver, out ushort areas);
             return rtd;
         }
 

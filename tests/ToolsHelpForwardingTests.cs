@@ -14,27 +14,13 @@ namespace CalroRen.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static string DataDir()
-        {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
-            return Path.Combine(d.FullName, "007_CalroRen", "data");
-        }
-
-        static string Enc(string name)
-        {
-            string enc = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            new IxdeLio().EncryptFile(Path.Combine(DataDir(), name), enc);
-            return enc;
-        }
-
         static WolfTree LoadTree(bool admin, out FolderPersonality fp)
         {
             var tree = new WolfTree();
             frmMain.Admin = admin;
             try
             {
-                fp = new FolderPersonality(Enc("tfolder.csv"), Enc("tfolder.mem"));
+                fp = new FolderPersonality(DataFilesTests.Enc("tfolder.csv"), DataFilesTests.Enc("tfolder.mem"));
                 Assert.True(fp.Load(tree));
             }
             finally { frmMain.Admin = false; }
@@ -187,7 +173,7 @@ namespace CalroRen.Tests
         [Fact]
         public void ShippedSettingsGiveTheAboutLinesAndTheReadCommandTheForwarderHears()
         {
-            var p = new TAppFileParser(Enc("tapp.cfg"), new WolfRegistry("Software\\CalroRenTests\\ToolsHelp"));
+            var p = new TAppFileParser(DataFilesTests.Enc("tapp.cfg"), new WolfRegistry("Software\\CalroRenTests\\ToolsHelp"));
             Assert.True(p.Load());
             Assert.Equal("CalroRen", p.Title);
             Assert.Equal("CalroRen Engine Calibration", p.Line1);
@@ -205,7 +191,7 @@ namespace CalroRen.Tests
         public void SectionHelpOpensTheFolderPageOrFallsBackToTheIndex()
         {
             string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = DataDir();
+            Environment.CurrentDirectory = DataFilesTests.DataDir();
             try
             {
                 var help = new ElbeTra.HtmlHelpDisplayBrowser();
