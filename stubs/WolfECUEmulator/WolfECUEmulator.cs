@@ -31,7 +31,7 @@ namespace WolfECUEmulator
 	{
 		private byte[] map = new byte[65536];
 		private byte[] ram = new byte[65536];
-		private ArrayList items = new ArrayList();
+		// Each runtime item the program reads, with the raw range it sweeps.
 		private Hashtable sweeps = new Hashtable();
 		private Stopwatch clock = Stopwatch.StartNew();
 		private string version, name;
@@ -52,16 +52,12 @@ namespace WolfECUEmulator
 
 		public void SetRTDList(ArrayList rtdList)
 		{
-			rtdList = rtdList ?? new ArrayList();
 			ArrayList shipped = ShippedRuntimeData();
 			Hashtable ranges = new Hashtable();
-			foreach (RuntimeDataItem rdi in rtdList)
+			foreach (RuntimeDataItem rdi in rtdList ?? new ArrayList())
 				ranges[rdi] = Sweep(rdi, shipped);
 			lock (this)
-			{
-				items = rtdList;
 				sweeps = ranges;
-			}
 		}
 
 		// The runtime data of this unit's version as the program ships it (trtdata.enc beside
@@ -97,10 +93,16 @@ namespace WolfECUEmulator
 		private static double Converted(PribeRaRTDType t, RuntimeDataItem rdi, double raw)
 		{
 			byte[] area = new byte[rdi.ZeroBasedOffset + rdi.Size];
-			uint v = (uint)raw;
-			for (int i = rdi.Size - 1; i >= 0; i--, v >>= 8)
-				area[rdi.ZeroBasedOffset + i] = (byte)v;
+			Store(area, rdi, (uint)raw);
+			uint v = 0;
 			return t.ConvertedValue(area, ref v);
+		}
+
+		// Puts an item's value at its offset, high byte first, as the unit holds it.
+		private static void Store(byte[] area, RuntimeDataItem rdi, uint v)
+		{
+			for (int i = rdi.Size - 1; i >= 0 && rdi.ZeroBasedOffset + i < area.Length; i--, v >>= 8)
+				area[rdi.ZeroBasedOffset + i] = (byte)v;
 		}
 
 		public bool Ping()
@@ -152,13 +154,12 @@ namespace WolfECUEmulator
 			{
 				// Every item sweeps up and down its range over ten seconds, each from its own phase
 				// (e.g. RPM over 0-10000 rpm).
-				foreach (RuntimeDataItem rdi in items)
+				foreach (DictionaryEntry e in sweeps)
 				{
+					RuntimeDataItem rdi = (RuntimeDataItem)e.Key;
+					double[] r = (double[])e.Value;
 					double t = (clock.ElapsedMilliseconds + rdi.ZeroBasedOffset * 333) % 10000 / 5000.0;
-					double[] r = (double[])sweeps[rdi];
-					uint v = (uint)Math.Round(r[0] + (t > 1 ? 2 - t : t) * (r[1] - r[0]));
-					for (int i = rdi.Size - 1; i >= 0 && rdi.ZeroBasedOffset + i < ram.Length; i--, v >>= 8)
-						ram[rdi.ZeroBasedOffset + i] = (byte)v;
+					Store(ram, rdi, (uint)Math.Round(r[0] + (t > 1 ? 2 - t : t) * (r[1] - r[0])));
 				}
 				Array.Copy(ram, offset, chunk, 0, length);
 			}
