@@ -28,6 +28,7 @@ namespace GALDALOR.Instruments.Knob
         {
             _visible	= false;
             _decimals	= 0;
+            _format	= "0";
         }
 
         #endregion
