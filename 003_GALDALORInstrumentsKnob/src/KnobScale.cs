@@ -93,6 +93,7 @@ namespace GALDALOR.Instruments.Knob
 			info.AddValue("MaxValue", this._maxValue, 10D); 
 			info.AddValue("MinValue", this._minValue, 0D); 
 			info.AddValue("Visible", this._visible, true); 
+			info.AddValue("LogScale", this._logScale, false); 
 			info.AddValue("Direction", this._direction, RotationDirectionEnum.CCW); 
 			info.AddValue("StopAngle", this._stopAngle, (float)140); 
 			info.AddValue("StartAngle", this._startAngle, (float)220); 
@@ -114,6 +115,7 @@ namespace GALDALOR.Instruments.Knob
 			info.GetValue("MaxValue",ref this._maxValue, (double)10); 
 			info.GetValue("MinValue",ref this._minValue,(double)0); 
 			info.GetValue("Visible", ref this._visible, true); 
+			info.GetValue("LogScale", ref this._logScale, false); 
 			this._direction = (RotationDirectionEnum)info.GetValue("Direction", this._direction, RotationDirectionEnum.CCW); 
 			info.GetValue("StopAngle",ref this._stopAngle, (float)140); 
 			info.GetValue("StartAngle", ref this._startAngle, (float)220); 
@@ -553,6 +555,9 @@ namespace GALDALOR.Instruments.Knob
 			double angle  = Math.Atan2((double)p[0].X, (double)p[0].Y) * 57.2957795d;
 			// Negative angles are moved into 0..360 to match the normalized start angle.
 			if(angle < 0)
+				angle += 360;
+			// Angles below the lower end of the sweep belong to the part beyond 360.
+			if(angle < Math.Min(_startangle, _stopangle))
 				angle += 360;
 			return (float)angle;
 		}
