@@ -29,9 +29,10 @@ namespace GALDALOR.Instruments.Toggle
 					ctrl.edSvc = edSvc;
 					ctrl.Items.Add("[none]");
 					// The control is expected to implement IUsesImages; a null Images collection
-					// would make the foreach below throw.
+					// is treated as empty.
 					ic =((IUsesImages)((IBaseObject)context.Instance).GetBaseControl()).Images;
 
+					if (ic != null)
 					foreach (IBaseObject image in ic)
 					{
 						ctrl.Items.Add(((ImageObject)image).Name);
@@ -47,16 +48,18 @@ namespace GALDALOR.Instruments.Toggle
 					{
 						String selected = imagewrapper.Index;
 						// Item 0 is "[none]", so the list index is the image's position plus 1. If
-						// no name matches, the index ends one past the last item.
-						ctrl.SelectedIndex = 1;
+						// no name matches, "[none]" is selected.
+						int index = 1;
+						if (ic != null)
 						foreach (ImageObject image in ic)
 						{
 							if (image.Name == selected)
 							{
 								break;
 							}
-							ctrl.SelectedIndex++;
+							index++;
 						}
+						ctrl.SelectedIndex = index < ctrl.Items.Count ? index : 0;
 					}
 
 					edSvc.DropDownControl(ctrl);
