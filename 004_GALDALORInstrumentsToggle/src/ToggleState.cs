@@ -215,7 +215,7 @@ namespace GALDALOR.Instruments.Toggle
 		internal void OnPaintState(Graphics g)
 		{
             Toggle button = (Toggle)_control;
-            _background.OnPaint(g, button.Bounds);
+            _background.OnPaint(g, new Rectangle(Point.Empty, button.Bounds.Size));
 			((IBaseObject)_caption).OnPaint(g);
 		}
 
