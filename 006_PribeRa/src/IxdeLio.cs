@@ -111,11 +111,14 @@ namespace PribeRa
 				desdecrypt,
 				CryptoStreamMode.Read);
             
-			StreamWriter swout = new StreamWriter(strOut);
+			FileStream swout = new FileStream(strOut, FileMode.Create, FileAccess.Write);
 			//Read the decrypted bytes from the decrypting stream
 			//and write them to the output file.
 
-            swout.Write(new StreamReader(csDec).ReadToEnd());
+            byte[] buf = new byte[4096];
+            int n;
+            while ((n = csDec.Read(buf, 0, buf.Length)) > 0)
+                swout.Write(buf, 0, n);
             swout.Flush();
             swout.Close();
 		}
