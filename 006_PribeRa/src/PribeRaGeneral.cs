@@ -28,19 +28,19 @@ namespace PribeRa
 		#endregion
 
 		/// <summary>
-		/// Any string starting with '-' that is longer than one character passes without checking
-		/// the rest. An empty string throws.
+		/// A leading '-' is allowed when the string is longer than one character; the rest must be
+		/// digits with at most one '.'. An empty string returns false.
 		/// </summary>
 		public static bool IsDecimal(string strVal)
 		{
 			bool bFoundDecSep=false;
-			if(strVal[0]=='-' && strVal.Length<2)
+			if(strVal.Length==0 || (strVal[0]=='-' && strVal.Length<2))
 			{
 				return false;
 			}
 			for(int i=0;i<strVal.Length;i++)
 			{
-				if(!strVal.StartsWith("-"))
+				if(!(i==0 && strVal[i]=='-'))
 				{
 					if(strVal[i]=='.')
 					{
