@@ -862,11 +862,11 @@ namespace CalroRen
         {
             if (val > 65535) val = 65535;
             if (val < 0) val = 0;
-            // The value is truncated to hundredths of a millisecond. Example: raw 125 gives 1.0 *
-            // 100 = 100, which shows as "1.000".
-            int temp = (int)((double)val * (8.0 / 1000) * 100);
+            // The value is kept in thousandths of a millisecond. Example: raw 125 gives 125 * 8 =
+            // 1000, which shows as "1.000".
+            int temp = val * 8;
 
-            return ((double)(temp / 100.0)).ToString("f", SpecificNumberInfo);
+            return ((double)(temp / 1000.0)).ToString("f", SpecificNumberInfo);
         }
     }
 
