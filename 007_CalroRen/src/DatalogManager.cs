@@ -112,10 +112,11 @@ namespace CalroRen
 			ras = 0;
 
 			// Returns null when no file is opened; the out values then stay empty and 0.
-			dataLoggerPlay = WolfFileIO.OpenDatalogFile(out strFile);
+			DataLog opened = WolfFileIO.OpenDatalogFile(out strFile);
 
-			if (dataLoggerPlay != null)
+			if (opened != null)
 			{
+				dataLoggerPlay = opened;
 				numSamples = dataLoggerPlay.Count;
 
 				m_Log.Clear();
