@@ -302,32 +302,38 @@ namespace CalroRen
 
 			datalogChart1.ChartGroups[0].ChartData.SeriesList.RemoveAll();
 
-			// Index 0 and Count-1 assume at least one sample; with an empty SamplesList these
-			// lookups throw, since only the scroll-bar setup above checks the count.
-			RuntimeDataReadState s0 = dlc.SamplesList[0] as RuntimeDataReadState;
-			RuntimeDataReadState e0 = dlc.SamplesList[dlc.SamplesList.Count-1] as RuntimeDataReadState;
+			// Index 0 and Count-1 assume at least one sample, so the range is only set when
+			// SamplesList holds samples.
+			if (dlc.SamplesList.Count > 0)
+			{
+				RuntimeDataReadState s0 = dlc.SamplesList[0] as RuntimeDataReadState;
+				RuntimeDataReadState e0 = dlc.SamplesList[dlc.SamplesList.Count-1] as RuntimeDataReadState;
 
-			// Times are seconds relative to dlc.startMS, the same origin used for each plotted X
-			// value, so a sample 2500 ms after start sits at 2.5.
-			m_min = ((double)(s0.mSecs-dlc.startMS))/1000d;
-			m_max = ((double)(e0.mSecs-dlc.startMS))/1000d;
+				// Times are seconds relative to dlc.startMS, the same origin used for each plotted X
+				// value, so a sample 2500 ms after start sits at 2.5.
+				m_min = ((double)(s0.mSecs-dlc.startMS))/1000d;
+				m_max = ((double)(e0.mSecs-dlc.startMS))/1000d;
 
-			ax1.ScrollBar.Min = m_min;
-			ax1.ScrollBar.Max = m_max;
+				ax1.ScrollBar.Min = m_min;
+				ax1.ScrollBar.Max = m_max;
 			
-			ax2.ScrollBar.Min = m_min;
-			ax2.ScrollBar.Max = m_max;
+				ax2.ScrollBar.Min = m_min;
+				ax2.ScrollBar.Max = m_max;
 			
-			ax3.ScrollBar.Min = m_min;
-			ax3.ScrollBar.Max = m_max;
+				ax3.ScrollBar.Min = m_min;
+				ax3.ScrollBar.Max = m_max;
+			}
 
 			RefreshCharts(bSummary);
 
 			// One scroll step per logged sample: with 2000 samples the step is 0.0005, and
 			// ScrollCharts multiplies it by a sample position.
-			ax1.ScrollBar.Step = 1d/dlc.SamplesList.Count;
-			ax2.ScrollBar.Step = 1d/dlc.SamplesList.Count;
-			ax3.ScrollBar.Step = 1d/dlc.SamplesList.Count;
+			if (dlc.SamplesList.Count > 0)
+			{
+				ax1.ScrollBar.Step = 1d/dlc.SamplesList.Count;
+				ax2.ScrollBar.Step = 1d/dlc.SamplesList.Count;
+				ax3.ScrollBar.Step = 1d/dlc.SamplesList.Count;
+			}
 
 			ax1.ScrollBar.Scroll(ScrollEventType.First);
 			ax2.ScrollBar.Scroll(ScrollEventType.First);
