@@ -239,10 +239,10 @@ namespace CalroRen.ElbeTra
             // apply its default.
             var input = registry.GetRegistryString(this.descriptor, "");
             int idx = 0;
-            if (int.TryParse(input, out idx))
+            if (int.TryParse(input, out idx) && idx >= -1 && idx < this.comboBox.Items.Count)
             {
-                // The stored index is applied without a range check, so it must still fit the
-                // items loaded just before; setting SelectedIndex also raises SelectedIndexChanged
+                // The stored index is applied only when it fits the items loaded just before;
+                // setting SelectedIndex also raises SelectedIndexChanged
                 // for any attached handler.
                 this.comboBox.SelectedIndex = idx;
                 return true;
