@@ -465,16 +465,16 @@ namespace CalroRen
                 // Remap ox volts to EngineVSO2mV_END history to determine AFR Ratio
                 // Min Ox Volts and Max Ox Volts in AFR Ratio
                 from_vol = frmMain.To_Vol_Global - frmMain.From_Vol_Global; // Volts Range (Max-Min)
-                // The mixture is derived by scaling oxygen with the ratio of the AFR span to the
-                // volts span, offset by From_AFR. For example, with From_AFR 0.5, To_AFR 1.5 and a
-                // 5-volt span, the scale factor is 0.2. A reading of 2.5 then gives 1.0, which
-                // shows as 14.7.
+                // The mixture is derived by scaling the volts above From_Vol with the ratio of the
+                // AFR span to the volts span, offset by From_AFR. For example, with From_AFR 0.5,
+                // To_AFR 1.5 and 0 to 5 volts, the scale factor is 0.2. A reading of 2.5 then
+                // gives 1.0, which shows as 14.7.
                 to_vol = frmMain.To_AFR_Global - frmMain.From_AFR_Global; // AFR Ratio Range (Max-Min)
 
                 afr = 0;
                 // If either span is zero, the division is skipped and afr stays 0, so the gauge
                 // reads 0.
-                if ((to_vol != 0) && (from_vol != 0)) afr = frmMain.From_AFR_Global + ((to_vol / from_vol) * rtd.Oxygen);
+                if ((to_vol != 0) && (from_vol != 0)) afr = frmMain.From_AFR_Global + ((to_vol / from_vol) * (rtd.Oxygen - frmMain.From_Vol_Global));
 
                 // Anything larger than 2 is useless
                 if (afr > 2) afr = 2;
@@ -538,7 +538,7 @@ namespace CalroRen
                 // Oxygen2.
                 to_vol = frmMain.Lambda2_To_AFR_Global - frmMain.Lambda2_From_AFR_Global; // AFR Ratio Range (Max-Min)
                 afr = 0;
-                if ((to_vol != 0) && (from_vol != 0)) afr = frmMain.Lambda2_From_AFR_Global + ((to_vol / from_vol) * rtd.Oxygen2);
+                if ((to_vol != 0) && (from_vol != 0)) afr = frmMain.Lambda2_From_AFR_Global + ((to_vol / from_vol) * (rtd.Oxygen2 - frmMain.Lambda2_From_Vol_Global));
 
                 // Anything larger than 2 is useless
                 if (afr > 2) afr = 2;

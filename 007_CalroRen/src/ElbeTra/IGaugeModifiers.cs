@@ -102,7 +102,7 @@ namespace CalroRen.ElbeTra
             if (NewRange != 0 && MyRange != 0)
             {
                 // Example: volts 0 to 5 mapped to 0.5 to 1.5 gives 1.0 at 2.5 V.
-                lambda = frmMain.From_AFR_Global + NewRange / MyRange * rtdValues.Oxygen;
+                lambda = frmMain.From_AFR_Global + NewRange / MyRange * (rtdValues.Oxygen - frmMain.From_Vol_Global);
             }
             // Capped at 2.0, so AFR never shows above 29.4.
             if (lambda > 2.0)
@@ -137,7 +137,7 @@ namespace CalroRen.ElbeTra
             lambda = 0;
             if (NewRange != 0 && MyRange != 0)
             {
-                lambda = frmMain.Lambda2_From_AFR_Global + NewRange / MyRange * rtdValues.Oxygen2;
+                lambda = frmMain.Lambda2_From_AFR_Global + NewRange / MyRange * (rtdValues.Oxygen2 - frmMain.Lambda2_From_Vol_Global);
             }
             if (lambda > 2.0)
             {
