@@ -135,6 +135,7 @@ namespace CalroRen
 		{
 			bool  blRetStatus		= true;
 			bool blStartRead		= false;
+			int iHiddenDepth		= 0;
 
 			WolfTreeNode previousNode		= null;		
 			string strLine			= null;
@@ -229,6 +230,13 @@ namespace CalroRen
 									continue;
 								}
 
+								// Subfolders of a skipped folder are skipped as well.
+								if (iHiddenDepth > 0 && iIndex > iHiddenDepth)
+								{
+									continue;
+								}
+								iHiddenDepth = 0;
+
 								string strFolderName	= strFields[(int)PersonalityField.FolderAddress].ToString();
 								string strFolderAccess	= strFields[(int)PersonalityField.Visibility].ToString().ToUpper();
 								// For folder lines the VersionFrom column carries the help text.
@@ -248,6 +256,7 @@ namespace CalroRen
 								// blank, skips the folder.
 								if (!strFolderAccess.Equals("TRUE") && (!strFolderAccess.Equals("ADMIN") || !frmMain.Admin))
 								{
+									iHiddenDepth = iIndex;
 									continue;
 								}
 								else
@@ -284,6 +293,11 @@ namespace CalroRen
 							case "ADJUSTABLE_TABLE"	: 
 							{
 								#region Read an item or table
+								// Items of a skipped folder are skipped as well.
+								if (iHiddenDepth > 0)
+								{
+									continue;
+								}
 								try
 								{
 									string strTheName		= strFields[(int)PersonalityField.Adjustable].ToString();
@@ -386,9 +400,9 @@ namespace CalroRen
 
 									#region X & Y Axis
 
-									// X and Y are only read when the line reaches the XAxis
-									// column. A shorter line gets an empty X axis and no Y axis is
-									// set.
+									// X is only read when the line reaches the XAxis column, and
+									// Y only when it reaches the YAxis column. A shorter line gets
+									// an empty X axis and no Y axis is set.
 									if (strFields.Length > 13)
 									{
 										if (!dtItem.SetXAxis(strFields[(int)PersonalityField.XAxis].ToString()))
@@ -398,7 +412,8 @@ namespace CalroRen
 											return blRetStatus;
 										}
 
-										if (!dtItem.SetYAxis(strFields[(int)PersonalityField.YAxis].ToString()))
+										if (strFields.Length > (int)PersonalityField.YAxis &&
+											!dtItem.SetYAxis(strFields[(int)PersonalityField.YAxis].ToString()))
 										{
 											System.Windows.Forms.MessageBox.Show("Missing Type: " + strFields[(int)PersonalityField.YAxis].ToString());
 											blRetStatus		= false;
