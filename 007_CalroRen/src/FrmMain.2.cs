@@ -261,7 +261,7 @@ namespace CalroRen {
                         // The offset is computed here from a.Offset and the cell size instead of
                         // through wolfGrid.getOffset. It uses the same high-byte-first cell layout
                         // as the overall fuel trim.
-                        int offset = ( a.Offset + ( a.xAxis.Count * j ) + k )
+                        int offset = a.Offset + ( ( a.xAxis.Count * j ) + k )
                                     * a.ECUDataType.BytesNeeded;
                         w[0] = MAP[offset + 1];
                         w[1] = MAP[offset];
@@ -283,7 +283,7 @@ namespace CalroRen {
                         object obj = null;
                         
                         // get original value
-                        string t = wolfGrid[16-j,k+1].ToString();
+                        string t = a.SetValue(k,a.yAxis.Count-1-j,MAP);
                         
                         // add val to original value
                         double d = double.Parse( t ) + vals[j, k];
@@ -560,7 +560,7 @@ namespace CalroRen {
                 // we first want to check for nested objects
                 this.ApplyDescriptionFieldsToTreeNodes(treeNode.Nodes, map);
 
-                if (wtn.FirstAdjustable != null)
+                if (treeNode.FirstAdjustable != null)
                 {
                     foreach (AdjustableDataItem ada in treeNode.AdjustableItems)
                     {
