@@ -392,6 +392,11 @@ namespace CalroRen {
             break;
           }
         }
+        if (num_bytes_sent != 1)
+        {
+          // No ack arrived within the tries
+          bytes_transfered = 1;
+        }
       }
       return bytes_transfered;
     }
@@ -497,16 +502,17 @@ namespace CalroRen {
       {
         System.Threading.Thread.Sleep(100);
         byte data = 0;
-        // bRes holds the read result, so a wrong reply byte still returns true; the caller must
-        // check PingErr as well.
+        // bRes holds the read result and is cleared again when the reply byte is wrong.
         if ((bRes = ReadByte(ref data, stream)) == true)
         {
           if (data == currentComms.resPing)
           {
             bRes = true;
+            strPingErr = "";
           }
           else
           {
+            bRes = false;
             strPingErr = "Bad Ping Response " + data.ToString();
           }
         }
@@ -553,14 +559,14 @@ namespace CalroRen {
       Int32 cnt = 250000;
       total = 0;
       UInt32 num_bytes_read = 0;
-      // chunk has the full buffer length while only data.Length - total bytes remain, so a read
-      // may return more than fits and Array.Copy then throws.
+      // chunk has the full buffer length, but each read asks only for the data.Length - total
+      // bytes that remain.
       Byte[] chunk = new Byte[data.Length]; // A place to read into
-      // Each pass reads up to the whole buffer again; 250000 passes bound the wait when the unit
+      // Each pass reads up to the remaining space; 250000 passes bound the wait when the unit
       // sends nothing.
       while (cnt > 0 && total < data.Length)
       {
-        if (Win32Com.ReadFile(m_hFile, chunk, Convert.ToUInt16(chunk.Length), out num_bytes_read, System.IntPtr.Zero) == false)
+        if (Win32Com.ReadFile(m_hFile, chunk, Convert.ToUInt16(data.Length - total), out num_bytes_read, System.IntPtr.Zero) == false)
         {
           m_lasterr = Convert.ToUInt16(System.Runtime.InteropServices.Marshal.GetLastWin32Error());
           break;
