@@ -248,11 +248,11 @@ namespace CalroRen
 					dt, 
 					ne, 
 					ba, 
-					htxAxis[(int)x].ToString(),
+					System.Convert.ToString(htxAxis[(int)x]),
 					htyAxis[(int)y].ToString(),
 					r,
 					strDesc,
-					htECUDataTypes[(int)dt].ToString());
+					(htECUDataTypes[(int)dt] ?? htECUDataTypes[252]).ToString());
 
 				if (ndi.strDataType == "type250")
 				{
