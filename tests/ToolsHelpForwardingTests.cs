@@ -86,11 +86,11 @@ namespace CalroRen.Tests
                 WolfGrid.SendRefresh -= r;
             }
             Assert.Equal(1, refreshed);
+            Assert.Equal(100, ((ECUUpdate)stack.Pop()).Offset);
+            Assert.Equal(132, ((ECUUpdate)stack.Pop()).Offset);
             var last = (ECUUpdate)stack.Pop();
             Assert.Equal(164, last.Offset);
             Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0x55 }, last.Data);
-            Assert.Equal(132, ((ECUUpdate)stack.Pop()).Offset);
-            Assert.Equal(100, ((ECUUpdate)stack.Pop()).Offset);
             Assert.Empty(stack);
         }
 

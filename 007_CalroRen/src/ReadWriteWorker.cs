@@ -27,8 +27,8 @@ namespace CalroRen
 		/// </summary>
 		private static Stack s = new Stack();
 		/// <summary>
-		/// This is last-in first-out, so the most recently queued edit is written first. If two
-		/// edits cover the same offset, the older one is written last and overwrites the newer one
+		/// AddToQueue places each new edit at the bottom, so edits are written in the order they
+		/// were queued. If two edits cover the same offset, the newer one is written last and stays
 		/// on the unit.
 		/// </summary>
 		private Stack todoStack = Stack.Synchronized(s);
@@ -224,7 +224,14 @@ namespace CalroRen
 		public void AddToQueue(ushort offset, byte[] data)
 		{
 			ECUUpdate ecu = new ECUUpdate(offset, data);
-			todoStack.Push(ecu);
+			lock (todoStack.SyncRoot)
+			{
+				object[] pending = todoStack.ToArray();
+				todoStack.Clear();
+				todoStack.Push(ecu);
+				for (int i = pending.Length - 1; i >= 0; i--)
+					todoStack.Push(pending[i]);
+			}
 		}
 
 		/// <summary>
@@ -241,7 +248,7 @@ namespace CalroRen
 						cState = ConnectionState.Online;
 				}
 				else
-					cState = ConnectionState.Offline;
+					cState = ConnectionState.GoingOffline;
 			}
 		}
 
@@ -573,10 +580,9 @@ namespace CalroRen
 							break;
 						}
 
-						// Parsing uses this thread's culture, which Start sets. A version such as
-						// "5.0" fails to parse under a culture that uses a comma as the decimal
-						// separator.
-						double dv = double.Parse(ecuVersion);
+						// Parsing uses the invariant culture, so a version such as "5.0" parses the
+						// same under any thread culture.
+						double dv = double.Parse(ecuVersion, CultureInfo.InvariantCulture);
 						if ((fv == PribeRaFile.FileVersion.V5) && (dv < 5.0))
 						{
 							string s = "A Version 5 ECU was expected but Version " + dv.ToString() + " was found. Application will terminate";
@@ -883,6 +889,7 @@ namespace CalroRen
 										{
 											if (bFixedRates && newCommParams.AutoBaudEnabled && br != 38400)
 											{
+												int prevBr = br;
 												switch (br)
 												{
 													case 57600:
@@ -893,6 +900,8 @@ namespace CalroRen
 														br = wolfComms.Negotiate(57600);
 														break;
 												}
+												if (br == 0)
+													br = prevBr;
 												wolfComms.CloseComms();
 												wolfComms.Params.Baud = br;
 												if (wolfComms.OpenComms())
@@ -1022,9 +1031,8 @@ namespace CalroRen
 							else
 								bAlreadyUpdated = emu.Ping();
 
-							// Each failed send is pushed back and retried at once. The loop only
-							// ends when every edit succeeds, so a unit that answers pings but
-							// rejects a write keeps this loop spinning.
+							// A failed send is pushed back and the loop stops, so that edit is
+							// retried on the next pass.
 							while (todoStack.Count > 0)
 							{
 								if (bAlreadyUpdated)
@@ -1039,7 +1047,10 @@ namespace CalroRen
 										sentBytes = emu.SendECUData(ecu.Offset, ecu.Data);
 									
 									if (sentBytes != 0)
+									{
 										todoStack.Push(ecu);
+										break;
+									}
 								}
 								else
 								{
