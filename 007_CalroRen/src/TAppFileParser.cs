@@ -165,7 +165,7 @@ namespace CalroRen
 		/// <summary>
 		/// Turns a setting into a command byte. A value containing "0x" is parsed as hex ("0x1B"
 		/// gives 27, and anything above 0xFF throws). Any other value gives the code of its first
-		/// character, so 'P' gives 80. found is false only when the key is absent.
+		/// character, so 'P' gives 80. found is false when the key is absent or its value is empty.
 		/// </summary>
 		byte ECUCommand(string strKey, ref bool found )
 		{
@@ -185,6 +185,8 @@ namespace CalroRen
 					// hex value
 					ret = Convert.ToByte(str,16);
 				}
+				else if( str.Length == 0 )
+					return ret;
 				else
 					ret = Convert.ToByte(str[0]);
 				found = true;
