@@ -59,9 +59,9 @@ namespace CalroRen
             AdjustableDataItem adi;
             foreach (DataRow dr in wtn.DataTable.Rows)
             {
-                // Rows and adjustable items are matched by position, so the node's table must have
-                // no more rows than there are items.
-                adi = wtn.AdjustableItems[i++];
+                // Rows and non-table adjustable items are matched by position, so the node's table
+                // must have no more rows than there are such items.
+                do { adi = wtn.AdjustableItems[i++]; } while (adi.IsTable);
                 dr["Value"] = adi.SetValue(currentMap);
             }
             return this;
@@ -179,9 +179,12 @@ namespace CalroRen
             {
                 foreach (DataColumn dc in wdt.Columns)
                 {
+                    if (wdt.customColumns != null && dc.Ordinal < wdt.customColumns.Count) continue;
                     // The cell is filled in column order, and the same text is parsed for the 3D
                     // grid.
-                    dr[dc] = s = adi.SetValue((nCol), nRow, currentMap);
+                    s = adi.SetValue((nCol), nRow, currentMap);
+                    if (s.Length == 0) s = "0";
+                    dr[dc] = s;
                     Double d = double.Parse(s);
 
                     // Columns past the limited width of c3DValues still fill the table but stay
