@@ -144,15 +144,15 @@ namespace CalroRen
             double t = double.Parse(strVal);
             ushort us = 0;
             // The scan starts at count 1 and stops below 1909. Count 1908 is about 1000.34 s, just
-            // past MaxValue. Each candidate is truncated to whole seconds before it is compared
-            // with the entry.
+            // past MaxValue. Each candidate is compared with the entry at its exact value in
+            // seconds.
             for (i = 1; i < 1909; i++)
             {
                 us = (ushort)i;
-                vReturn = (int)((i * 65536.0 * 8.0)/ 1E6);
+                vReturn = (i * 65536.0 * 8.0)/ 1E6;
                 if (vReturn >= t)
                 {
-                    vReturnLow = (int)(((i - 1) * 65536.0 * 8.0) / 1E6);
+                    vReturnLow = ((i - 1) * 65536.0 * 8.0) / 1E6;
                     break;
                 }
             }
@@ -202,8 +202,8 @@ namespace CalroRen
             else if (d > this.MaxValue)
                 d = this.MaxValue;
 
-            double returnValue = d;
-            obj = (ushort)d;
+            double returnValue = Math.Round(d);
+            obj = (ushort)(short)returnValue;
             return returnValue.ToString("f", SpecificNumberInfo); 
         }
 
