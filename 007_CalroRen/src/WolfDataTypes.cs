@@ -728,7 +728,7 @@ namespace CalroRen
 		}
 
 		/// <summary>
-		/// The cast from a negative double to ushort relies on the two's-complement layout; a
+		/// The value is cast through short so a negative entry keeps its two's-complement layout; a
 		/// fraction is truncated.
 		/// </summary>
 		public override string VerifyValue(string strVal, out ushort obj)
@@ -741,7 +741,7 @@ namespace CalroRen
 				if (max > MaxValue)
 				max = MaxValue;
 			d = max;
-			obj = (ushort) max;
+			obj = (ushort) (short) max;
 			return d.ToString("f", SpecificNumberInfo);
 
 		}
@@ -922,6 +922,7 @@ namespace CalroRen
 		public bCrankDegrees()
 		{
 			Text = "bCrankDegrees";
+			MaxValue = 256;		// Step of 1.0 per byte, matching the unscaled display
 			BytesNeeded = 1;	// Overriden explicitly
 			SpecificNumberInfo.NumberDecimalDigits = 1;
 		}
@@ -972,9 +973,13 @@ namespace CalroRen
 
 		public override string VerifyValue(string strVal, out ushort obj)
 		{
-			double d = double.Parse(strVal);
-			d = ZeroToUpperTwoBytes(d, out obj);
-			return d.ToString("f", SpecificNumberInfo);
+			double d = double.Parse(strVal) * (4095.0 / 64.0);
+			if (d < 0)
+				d = 0;
+			if (d > MaxValue)
+				d = MaxValue;
+			obj = (ushort) Math.Round(d);
+			return FormatValue(obj);
 		}
 		public override string FormatValue(ushort val)
 		{
