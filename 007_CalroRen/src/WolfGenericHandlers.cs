@@ -157,8 +157,8 @@ namespace CalroRen
 						double diff = scale.MaxValue - scale.MinValue;
 
 						// Aims for about ten tick steps. Example: range 0 to 250 gives a delta of
-						// 25; a range under 10 gives 0.
-						tick.Delta = (int)(diff/10);
+						// 25; a range under 10 gives 1.
+						tick.Delta = Math.Max(1, (int)(diff/10));
 					}
 					GALDALOR.Instruments.LGauge.LGauge lg 
 						= o as GALDALOR.Instruments.LGauge.LGauge;
