@@ -857,13 +857,7 @@ namespace CalroRen
 
 								//Ok, so let's interpolate between them (only in trace mode - off or on)
 
-								int startRow = (wtn.CurrentRow<wtn.LastRow)?wtn.CurrentRow:wtn.LastRow;
-								int endRow = (wtn.CurrentRow<wtn.LastRow)?wtn.LastRow:wtn.CurrentRow;
-
-								int startCol = (wtn.CurrentCol<wtn.LastCol)?wtn.CurrentCol:wtn.LastCol;
-								int endCol = (wtn.CurrentCol<wtn.LastCol)?wtn.LastCol:wtn.CurrentCol;
-
-								InterpolateLine(wtn, startCol, startRow, endCol, endRow);
+								InterpolateLine(wtn, wtn.LastCol, wtn.LastRow, wtn.CurrentCol, wtn.CurrentRow);
 
 								break;
 							case(TraceState.TRACE_OFF):
@@ -1072,13 +1066,7 @@ namespace CalroRen
 
 								//Ok, so let's interpolate between them (only in trace mode - off or on)
 
-								int startRow = (wtn_new.CurrentRow<wtn_new.LastRow)?wtn_new.CurrentRow:wtn_new.LastRow;
-								int endRow = (wtn_new.CurrentRow<wtn_new.LastRow)?wtn_new.LastRow:wtn_new.CurrentRow;
-
-								int startCol = (wtn_new.CurrentCol<wtn_new.LastCol)?wtn_new.CurrentCol:wtn_new.LastCol;
-								int endCol = (wtn_new.CurrentCol<wtn_new.LastCol)?wtn_new.LastCol:wtn_new.CurrentCol;
-
-								InterpolateLine(wtn_new, startCol, startRow, endCol, endRow);
+								InterpolateLine(wtn_new, wtn_new.LastCol, wtn_new.LastRow, wtn_new.CurrentCol, wtn_new.CurrentRow);
 
 								break;
 							case(TraceState.TRACE_OFF):
@@ -1086,7 +1074,7 @@ namespace CalroRen
 								restoreOldCellStyle(wtn_new.LastRow, wtn_new.LastCol);
 								saveNewCellStyle(wtn_new.CurrentRow, wtn_new.CurrentCol);
 								whiteCell(wtn_new.CurrentRow, wtn_new.CurrentCol);
-								z = float.Parse(this[wtn_new.CurrentRow, wtn_new.CurrentCol].ToString());
+								z_MCO = float.Parse(this[wtn_new.CurrentRow, wtn_new.CurrentCol].ToString());
 								break;
 						}
 						
@@ -1945,7 +1933,7 @@ namespace CalroRen
 			colourCell(row, col, wa);
 
             wa.SetValue(col - 1, row - 1, refVal);			
-			data = wa.GetBuffer();
+			data = wa.GetBuffer(col - 1, row - 1);
 			
 			int bytesInRow = wa.xAxis.Count;
 			int rowsInGrid = wa.yAxis.Count;
@@ -2043,6 +2031,8 @@ namespace CalroRen
 				AdjustItem(wa, newItem, true);
 			}
 
+			startEditRow = startEditCol = -1;
+
 			this.AutoSizeCols(0, 1, Rows.Count-1, Cols.Count-5, 0, C1.Win.C1FlexGrid.AutoSizeFlags.IgnoreHidden);
 			Main.ResizeGrid();
 		}
@@ -2085,8 +2075,8 @@ namespace CalroRen
 			string newItem = strNewItem;
 
 			// Absolute entries ("=x" or starting with a digit), list values and text are used as
-			// typed. Anything else is treated as a delta on strStartEdit, so a relative entry
-			// requires StartEdit to have run for this cell.
+			// typed. Anything else is treated as a delta on strStartEdit when StartEdit ran for
+			// the selected cell, or else on that cell's current value.
 			if (IsAbsolute(strNewItem) || wa.ECUDataType.Count != 0 || wa.TextType)
 			{
 				if (newItem.StartsWith("="))
@@ -2094,7 +2084,8 @@ namespace CalroRen
 			}
 			else
 			{
-				double res = double.Parse(strStartEdit) + double.Parse(newItem.ToString());
+				string startValue = (RowSel == startEditRow && ColSel == startEditCol && strStartEdit != null) ? strStartEdit : this[RowSel, ColSel].ToString();
+				double res = double.Parse(startValue) + double.Parse(newItem.ToString());
 				newItem = res.ToString();
 			}
 
@@ -2134,7 +2125,7 @@ namespace CalroRen
 		private void OnCopyText(object sender, System.EventArgs e)
 		{
 			IDataObject obj = Clipboard.GetDataObject();
-			if(obj != null)
+			if(obj != null && lastMouseRow >= 0)
 			{
 				Clipboard.SetDataObject(Folder.TrimStart(new char[]{}) + " >> " + this[lastMouseRow, 0].ToString());
 			}
@@ -2359,7 +2350,8 @@ namespace CalroRen
 				}
 
 				//And push it onto the undo stack
-				undoStack.Push(ut);
+				if (rowVar == r2)
+					undoStack.Push(ut);
 
 			}
 			
@@ -2523,6 +2515,7 @@ namespace CalroRen
 			//or null (if as a result of the ctrl+. or ctrl+,)
 			if (strNewItem != null)
 			{
+				AddUndoTransaction(wa, topmostRow, leftmostCol, bottommostRow, rightmostCol);
 				for (int r = cr.r1; r <= cr.r2; r++)
 				{
 					for (int c = cr.c1; c <= cr.c2; c++)
