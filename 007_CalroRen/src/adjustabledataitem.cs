@@ -761,8 +761,8 @@ namespace CalroRen
             {
                 case 1:
                     // Reads the cache made by InitECUValues and filled by SetValue; calling before
-                    // that throws on the null array. changed is set only on the 1-byte path and,
-                    // in Decrement, the 2-byte path.
+                    // that throws on the null array. changed is set only on the 1-byte and 2-byte
+                    // paths.
                     byte b1 = ecuValues8[x, y];
                     byte b2 = ecuValues8[x, y];
                     strText = ECUDataType.Increment(ref b2, (bool)bShift);
@@ -774,8 +774,7 @@ namespace CalroRen
                     break;
                 case 2:
                     // Millisecond tables are stepped here in raw counts instead of by the data
-                    // type, and changed is never set on this path, nor on the other 2-byte and
-                    // 4-byte paths below.
+                    // type, and changed is not set on the 4-byte paths below.
                     if (ECUDataType is iMilliSecond)
                     {
                         uint u16 = ecuValues16[x, y];
@@ -793,6 +792,7 @@ namespace CalroRen
                         {
                             u16 = (UInt16)rawFuelMax;
                         }
+                        changed = (ecuValues16[x, y] != (UInt16)u16);
                         ecuValues16[x, y] = (UInt16)u16;
                         // 8191 raw counts span 0 to 32 display units: raw 4096 shows as 4096 * 32
                         // / 8191 = 16.00. Shift steps 16 counts, about 0.06 units.
@@ -803,6 +803,7 @@ namespace CalroRen
                     {
                         ushort ecuVal = ecuValues16[x, y];
                         strText = ECUDataType.Increment(ref ecuVal, (bool)bShift);
+                        changed = (ecuValues16[x, y] != ecuVal);
                         ecuValues16[x, y] = ecuVal;
                     }
                     break;
