@@ -164,10 +164,12 @@ namespace CalroRen
 				}
 				if ( dr == DialogResult.Yes)
 				{
-					// The read/write thread is stopped before saving. After a Yes, playBackDone
-					// and ps are not set on this path.
+					// The read/write thread is stopped before saving, then playBackDone
+					// and ps are set as on the other exit paths.
 					rww.Stop();
 					this.SaveFileAs();
+					playBackDone.Set();
+					ps = PlayStatus.Exit;
 				}
 				if (dr == DialogResult.No)
 				{
