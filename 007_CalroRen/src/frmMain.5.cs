@@ -147,7 +147,7 @@ namespace CalroRen{
                             speedDelta = ts.TotalMilliseconds - startRun.TotalMilliseconds;
 
                             //The first sample we see is never 0, so adjust this.
-                            double playBackTime = (nextItem.mSecs - firstItem.mSecs) * (1d / PlaybackSpeed);
+                            double playBackTime = ((nextItem ?? rdrs).mSecs - firstItem.mSecs) * (1d / PlaybackSpeed);
 
                             // Positive when the wall clock has run ahead of the log timeline;
                             // subtracting it from the next sleep pulls playback back in step
@@ -172,7 +172,9 @@ namespace CalroRen{
                     // time spent paused is not counted as drift.
                     case PlayStatus.UnPaused:
                         this.startRun = new TimeSpan(DateTime.Now.Ticks);
-                        this.firstItem = (PribeRa.RuntimeDataReadState)dlc.SamplesList[playbackSampleIndex];
+                        if (playbackSampleIndex < this.dlc.SamplesList.Count){
+                            this.firstItem = (PribeRa.RuntimeDataReadState)dlc.SamplesList[playbackSampleIndex];
+                        }
                         //changing state shouldn't change the playback speed
                         this.ps = PlayStatus.Playing;
                         break;
@@ -211,7 +213,8 @@ namespace CalroRen{
                         // OnPlay resets playbackSampleIndex to 0 and sets ps to Play, so a looped
                         // run starts at the first sample on a new thread.
                         if (this.mnuLoop.Checked){
-                            this.OnPlay(this.btnPlay, null);
+                            this.BeginInvoke(new EventHandler(this.OnPlay), new object[] { this.btnPlay, null });
+                            return;
                         }
                         break;
                 }
@@ -337,7 +340,7 @@ namespace CalroRen{
             // bottom-side step becomes 0 and nothing is written on that side.
             MapAddress = offset_original - ((center - bottom) * 256);
 
-            if(MapAddress > wa.Offset)
+            if(MapAddress >= wa.Offset)
             {
                 if(MapAddress < wa.Offset + (nCol * nRow * 2))
                 {
@@ -402,7 +405,7 @@ namespace CalroRen{
 
             MapAddress = offset_original + ((top - center) * 256);
 
-            if(MapAddress > wa.Offset)
+            if(MapAddress >= wa.Offset)
             {
                 if (MapAddress < wa.Offset + (nCol * nRow * 2))
                 {
@@ -454,7 +457,7 @@ namespace CalroRen{
                 {
                     MapAddress = offset_original - ((center - row) * 256);
 
-                    if(MapAddress > wa.Offset)
+                    if(MapAddress >= wa.Offset)
                     {
                         if (MapAddress < wa.Offset + (nCol * nRow * 2))
                         {
@@ -497,7 +500,7 @@ namespace CalroRen{
             {
                 MapAddress = offset_original + ((row - center) * 256);
 
-                if(MapAddress > wa.Offset)
+                if(MapAddress >= wa.Offset)
                 {
                     if (MapAddress < wa.Offset + (nCol * nRow * 2))
                     {
@@ -553,7 +556,7 @@ namespace CalroRen{
                 //left cell value
                 MapAddress = (offset_original + ((row - center_row) * 256)) - ((center - left) * 2);
 
-                if(MapAddress > wa.Offset)
+                if(MapAddress >= wa.Offset)
                 {
                     if(MapAddress < wa.Offset + (nCol * nRow * 2))
                     {
@@ -582,7 +585,7 @@ namespace CalroRen{
                 //Center cell value
 
                 MapAddress = offset_original + ((row - center_row) * 256);
-                if(MapAddress > wa.Offset)
+                if(MapAddress >= wa.Offset)
                 {
                     if (MapAddress < wa.Offset + (nCol * nRow * 2))
                     {
@@ -623,7 +626,7 @@ namespace CalroRen{
 
                 //Right cell value
                 MapAddress = offset_original + ((row - center_row) * 256) + ((right - center) * 2);
-                if(MapAddress > wa.Offset)
+                if(MapAddress >= wa.Offset)
                 {
                     if(MapAddress < wa.Offset + (nCol * nRow * 2))
                     {
@@ -650,7 +653,7 @@ namespace CalroRen{
                 //Center cell value
                 MapAddress = offset_original + ((row - center_row) * 256);
                 
-                if(MapAddress > wa.Offset)
+                if(MapAddress >= wa.Offset)
                 {
                     if (MapAddress < wa.Offset + (nCol * nRow * 2))
                     {
@@ -691,7 +694,7 @@ namespace CalroRen{
                 {
                     MapAddress = offset_original + ((row - center_row) * 256) - ((center - col) * 2);
                     
-                    if(MapAddress > wa.Offset)
+                    if(MapAddress >= wa.Offset)
                     {
                         if(MapAddress < wa.Offset + (nCol * nRow * 2))
                         {
@@ -732,7 +735,7 @@ namespace CalroRen{
                 {
                     MapAddress = offset_original + ((row - center_row) * 256) + ((col - center) * 2);
                     
-                    if(MapAddress > wa.Offset)
+                    if(MapAddress >= wa.Offset)
                     {
                         if (MapAddress < wa.Offset + (nCol * nRow * 2))
                         {
