@@ -242,7 +242,7 @@ namespace CalroRen
             }
 
             // Get the sample #
-            this.playbackSampleIndex = Convert.ToInt16(this.lastValue / this.ax1.ScrollBar.Step);
+            this.playbackSampleIndex = Convert.ToInt32(this.lastValue / this.ax1.ScrollBar.Step);
             this.startRun = new TimeSpan(DateTime.Now.Ticks);
             // can't be higher than count
             if (this.playbackSampleIndex >= this.dlc.SamplesList.Count)
