@@ -564,9 +564,11 @@ namespace CalroRen
 					{
 						for(int row = 0; row < wa.yAxis.Count; row++)
 						{
+							SetupNodeForMap(wtn, src);
 							valSrc = wa.GetECUValue(row, col, src );
 							string srcd = wa.SetValue( col, row, src );
 
+							SetupNodeForMap(wtn, dest);
 							valDest = wa.GetECUValue( row, col, dest );
 							string destd = wa.SetValue( col, row, dest );
 
@@ -595,9 +597,11 @@ namespace CalroRen
 				} 
 				else
 				{
+					SetupNodeForMap(wtn, src);
 					valSrc = wa.GetECUValue(src);
 					string srcd = wa.SetValue( src );
 
+					SetupNodeForMap(wtn, dest);
 					valDest = wa.GetECUValue(dest);
 					string destd = wa.SetValue( dest );
 
@@ -623,6 +627,15 @@ namespace CalroRen
 			// This is written after every node, so it stays after the last one.
 			lblName.Text = "Complete";
 			lblName.Refresh();
+		}
+
+		private void SetupNodeForMap(WolfTreeNode wtn, byte[] map)
+		{
+			wtn.SetupMultiInputVariable(map);
+			if ( wtn.ContainsHysterisis )
+			{
+				wtn.SetupHysterisisInputVariable(map);
+			}
 		}
 
 		private void OnBrowse1Click(object sender, System.EventArgs e)
