@@ -627,6 +627,7 @@ namespace CalroRen
 			}
 			finally
 			{
+				this.rs = ReadState.RS_NAME;
 				if (sr != null) sr.Close();			
 			}	
 
@@ -657,6 +658,7 @@ namespace CalroRen
       
 		private void OnApply(object sender, EventArgs e)
 		{
+			if(this.fgCurrent == null) return;
 			this.btnApply.Enabled = false;
 			this.btnExit.Enabled = false;
 			// Takes the patch from the selected row of whichever grid was last clicked or
@@ -682,12 +684,19 @@ namespace CalroRen
 				Thread t = new Thread(new ThreadStart(OnApplyPatchThread));
 				t.Start();
 				this.RefreshMatches();
+				return;
 				}
 			else
 			{
 				MessageBox.Show("No Data Associated with that item");
 			}
 
+			this.btnExit.Enabled = true;
+			this.btnApply.Enabled = true;
+		}
+
+		private void EnableButtons()
+		{
 			this.btnExit.Enabled = true;
 			this.btnApply.Enabled = true;
 		}
@@ -719,6 +728,7 @@ namespace CalroRen
 			while(pde.MoveNext())
 			{
 				PatchItem pv = (PatchItem)pde.Value;
+				if(pv.ValueSize != 1 && pv.ValueSize != 2 && pv.ValueSize != 4) continue;
 				byte[] b = new byte[pv.ValueSize];
 
 				if(pv.ItemList.Count == 1)
@@ -809,6 +819,7 @@ namespace CalroRen
 
 			//Refresh The UI with the new Values
 			this.Invoke(new RefreshMatchesDelegate(this.RefreshMatches), (object[])null);			
+			this.Invoke(new MethodInvoker(this.EnableButtons));
 		}
 
 		private delegate void RefreshMatchesDelegate();
