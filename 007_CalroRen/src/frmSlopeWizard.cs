@@ -464,7 +464,7 @@ namespace CalroRen
 			// 
 			// frmSlopeWizard
 			// 
-			this.AcceptButton = this.btnExit;
+			this.AcceptButton = this.btnCalculate;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(794, 600);
 			this.Controls.Add(this.btnCalculate);
@@ -792,7 +792,7 @@ namespace CalroRen
       /// <summary>
       /// X values must be strictly ascending. Each one is snapped to a column, and two of them
       /// landing on the same column leave fewer than four flags. In that case it returns false
-      /// without redrawing, and selectedPoints keeps the partial set.
+      /// without redrawing, and selectedPoints keeps its previous set.
       /// </summary>
       private bool SetClosestPoints()
       {
@@ -813,6 +813,7 @@ namespace CalroRen
                MessageBox.Show("Point 3 " + lblX3.Text + " must be less than Point 4 " + lblX4.Text);
             else
             {
+               bool[] previous = (bool[])selectedPoints.Clone();
                for(int i = 0; i < selectedPoints.Length; i++)
                   selectedPoints[i] = false;
                for(int i = 0; i < 4; i++)
@@ -831,6 +832,8 @@ namespace CalroRen
                   ShowSelectedPoints( );
                   pass = true;
                }
+               else
+                  selectedPoints = previous;
             }
          }
          return pass;
