@@ -605,6 +605,8 @@ namespace CalroRen
     {
         public yPM100Int32()
         {
+            this.gridType = GridType.Y;
+
             this.Text = "Percentage";
             this.yEmpty = "+/- 100%";
 
