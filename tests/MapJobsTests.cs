@@ -109,6 +109,12 @@ namespace CalroRen.Tests
             Assert.Equal("9.8", deg.VerifyValue("10", out byte b));
             Assert.Equal(60, b);
             Assert.Equal("-11.3", deg.FormatValue(0));
+
+            Assert.Equal("0.008", new iMsTICS().FormatValue((ushort)1));
+            Assert.Equal("10.0", new bCrankDegrees().VerifyValue("10", out b));
+            Assert.Equal(10, b);
+            Assert.Equal("32.0", new iMSec64().VerifyValue("32", out raw));
+            Assert.Equal(2048, raw);
         }
 
         [Fact]
@@ -128,6 +134,16 @@ namespace CalroRen.Tests
             Assert.Equal(new byte[] { 0, 0 }, sent.Single().Item2);
             Assert.Equal(0, map[0xF02]);
             Assert.Equal(1, refreshes);
+
+            // A two-row edit is one undo step, and Ctrl+Z takes both rows back.
+            var undo = (System.Collections.Stack)typeof(WolfGrid).GetField("undoStack", Any).GetValue(grid);
+            int steps = undo.Count;
+            grid.Select(1, 2, 2, 2);
+            grid.AdjustItems(wtn.FirstAdjustable, "7");
+            Assert.Equal(steps + 1, undo.Count);
+            grid.OnKeyDown(grid, new KeyEventArgs(Keys.Control | Keys.Z));
+            Assert.Equal(steps, undo.Count);
+            Assert.Equal(0, map[0xE02]);
         }
 
         [Fact]

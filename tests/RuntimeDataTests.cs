@@ -147,6 +147,10 @@ namespace CalroRen.Tests
             // 2.5 V on a 0-5 V sensor reading lambda 0.5-1.5 is lambda 1.0, an AFR of 14.7.
             Assert.Equal(14.7, lambda.ApplyModifier("Lambda 1 AFR", 0, g, null, null, new RuntimeDataValues { Oxygen = 2.5 }), 2);
             Assert.Equal(29.4, lambda.ApplyModifier("Lambda 1 AFR", 0, g, null, null, new RuntimeDataValues { Oxygen = 10 }), 2);
+            // On a 1-5 V sensor, 3 V is halfway, so again lambda 1.0.
+            frmMain.From_Vol_Global = 1;
+            Assert.Equal(14.7, lambda.ApplyModifier("Lambda 1 AFR", 0, g, null, null, new RuntimeDataValues { Oxygen = 3 }), 2);
+            frmMain.From_Vol_Global = 0;
             Assert.IsType<DefaultGaugeModifier>(m.GetMatchingModifier("Oxygen Sensor 1 Volts", 6));
         }
 
