@@ -8,12 +8,12 @@ namespace CalroRen.Tests
 {
     public class DataFilesTests
     {
-        // The shipped settings and data files (007_CalroRen/data), found from the test's folder upward.
+        // The shipped settings and data files (CalroRen/data), found from the test's folder upward.
         internal static string DataDir()
         {
             var d = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "007_CalroRen", "data"))) d = d.Parent;
-            return Path.Combine(d.FullName, "007_CalroRen", "data");
+            while (!Directory.Exists(Path.Combine(d.FullName, "CalroRen", "data"))) d = d.Parent;
+            return Path.Combine(d.FullName, "CalroRen", "data");
         }
 
         // A shipped file encrypted as the program keeps it, in a temporary file.
