@@ -533,19 +533,7 @@ namespace CalroRen
 
 		private void ProcessNode(WolfTreeNode wtn, byte[] src, byte[] dest)
 		{
-			// Setup runs for both maps before any item values are read.
-			wtn.SetupMultiInputVariable(src);
-			wtn.SetupMultiInputVariable(dest);
-
-			if ( wtn.ContainsHysterisis ) 
-			{
-				wtn.SetupHysterisisInputVariable(src);
-			}
-			if ( wtn.ContainsHysterisis ) 
-			{
-				wtn.SetupHysterisisInputVariable(dest);
-			}
-
+			// Each value is read with the node set up for its own map (SetupNodeForMap).
 			foreach( AdjustableDataItem wa in wtn.AdjustableItems )
 			{
 				uint valSrc = 0;
