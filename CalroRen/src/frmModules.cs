@@ -669,8 +669,7 @@ namespace CalroRen
 			{		
 				if(MessageBox.Show("The following module will be applied:\n\n        " + this.patchToApply.Name + "\n\nApplying a module will permanently write to the screen and ECU. Check the Module Notes for Details." + "\n\nContinue?", "Apply Module", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 				{				
-					this.btnExit.Enabled = true;
-					this.btnApply.Enabled = true;
+					EnableButtons();
 					return;
 				}
 				this.pbPatch.Visible = true;
@@ -691,8 +690,7 @@ namespace CalroRen
 				MessageBox.Show("No Data Associated with that item");
 			}
 
-			this.btnExit.Enabled = true;
-			this.btnApply.Enabled = true;
+			EnableButtons();
 		}
 
 		private void EnableButtons()
