@@ -30,13 +30,17 @@ namespace CalroRen.Tests
 
         // Hosts the emulator as the program finds it, runs a worker against it, then unregisters
         // both the emulator's channel and the worker's client channel.
-        static void WithEmulator(Emulator emu, PribeRaFile.FileVersion fv, Action<ReadWriteWorker> run)
+        static void WithEmulator(Emulator emu, PribeRaFile.FileVersion fv, Action<ReadWriteWorker> run, int emulatorStartsAfterMs = 0)
         {
-            // HttpChannel by name: the tests reference no System.Runtime.Remoting.
-            var ch = (IChannel)Activator.CreateInstance(Type.GetType("System.Runtime.Remoting.Channels.Http.HttpChannel, System.Runtime.Remoting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
-                new Hashtable { ["name"] = "emu", ["port"] = 65100 }, null, null);
-            ChannelServices.RegisterChannel(ch, false);
-            RemotingServices.Marshal(emu, "foyoec");
+            Action serve = () =>
+            {
+                // HttpChannel by name: the tests reference no System.Runtime.Remoting.
+                var ch = (IChannel)Activator.CreateInstance(Type.GetType("System.Runtime.Remoting.Channels.Http.HttpChannel, System.Runtime.Remoting, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
+                    new Hashtable { ["name"] = "emu", ["port"] = 65100 }, null, null);
+                ChannelServices.RegisterChannel(ch, false);
+                RemotingServices.Marshal(emu, "foyoec");
+            };
+            if (emulatorStartsAfterMs == 0) serve();
             var host = new Panel();
             var rww = new ReadWriteWorker();
             try
@@ -50,6 +54,11 @@ namespace CalroRen.Tests
                 rww.RemainingWrites += n => { };
                 rww.CommParams = new PribeRaComms { AutoLoad = true };
                 rww.Start(CultureInfo.InvariantCulture);
+                if (emulatorStartsAfterMs != 0)
+                {
+                    Thread.Sleep(emulatorStartsAfterMs);
+                    serve();
+                }
                 run(rww);
             }
             finally
@@ -69,8 +78,9 @@ namespace CalroRen.Tests
             return done();
         }
 
-        [Fact]
-        public void WorkerReadsTheMapThenWritesQueuedEditsToTheUnit()
+        // The second case starts the emulator after the worker's first try to reach it.
+        [Theory, InlineData(0), InlineData(1500)]
+        public void WorkerReadsTheMapThenWritesQueuedEditsToTheUnit(int emulatorStartsAfterMs)
         {
             var emu = new Emulator("4.0", "V40 Test ECU");
             byte[] edit = Enumerable.Range(1, 40).Select(i => (byte)i).ToArray();
@@ -86,7 +96,7 @@ namespace CalroRen.Tests
                     // Queued edits go out only once the map has been read in full.
                     // Both blocks, in whichever order the queue sends them.
                     Assert.True(WaitFor(() => emu.ReadECUData(65536, out total).Skip(3840).Take(40).SequenceEqual(edit)));
-                });
+                }, emulatorStartsAfterMs);
             }
             finally
             {

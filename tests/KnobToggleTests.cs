@@ -76,6 +76,21 @@ namespace CalroRen.Tests
         }
 
         [Fact]
+        public void KnobClickTurnsTheNearestDialByItsOwnScale()
+        {
+            var knob = TrimKnob(out Dial dial, out _);
+            var other = new KnobScale { MaxValue = 100D };
+            knob.Scales.Add(other);
+            var far = new Dial();
+            other.Dials.Add(far);
+            far.Value = 100;                     // at the arc's end, lower right
+            knob.PaintNow().Dispose();
+            knob.Mouse("down", 10, 36);          // left: nearer the first scale's dial at the top
+            Assert.Equal(-10 + 50 / 14.0, dial.Value, 3);
+            Assert.Equal(100, far.Value);
+        }
+
+        [Fact]
         public void KnobTurnedByTheKeyboardStepsAndStopsAtTheEndOfTheScale()
         {
             var knob = TrimKnob(out Dial dial, out _);

@@ -158,7 +158,51 @@ namespace CalroRen.Tests
                 Assert.Equal(2000, Cell(f.ImportedMap, 0));
                 Assert.Equal(6800, Cell(f.ImportedMap, 6192 / 2));
                 Assert.Equal(250, Cell(f.ImportedMap, 6144 / 2));
+
+                // A browse that is cancelled leaves no map to import.
+                var import = (Button)typeof(frmImport).GetField("btnImport", Any).GetValue(f);
+                import.Enabled = true;
+                var t = new Timer { Interval = 300 };
+                t.Tick += (o, e) =>
+                {
+                    foreach (Form d in Application.OpenForms.Cast<Form>().ToArray())
+                        if (RuntimeDataTests.Flatten(d).OfType<Button>().FirstOrDefault(b => b.Text == "Cancel") is Button cancel)
+                        {
+                            t.Stop();
+                            cancel.PerformClick();
+                        }
+                };
+                t.Start();
+                Handler(f, "OnBrowse");
+                t.Stop();
+                Assert.False(import.Enabled);
             }
+        }
+
+        [Fact]
+        public void SettingsThatFailToParseAreNotTakenAsLoaded()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "maptools"), c = Path.Combine(dir, "bad.enc"), m = Path.Combine(dir, "badmem.enc");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(c + ".plain", File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv")).Replace(",iMilliSecond,2048", ",iNoSuchType,2048"));
+            new IxdeLio().EncryptFile(c + ".plain", c);
+            new IxdeLio().EncryptFile(Path.Combine(DataFilesTests.DataDir(), "tfolder.mem"), m);
+            var cv = new frmControlView("bad");
+            bool loaded = true;
+            Message(() => loaded = cv.LoadPersonalityFile(c, m, cv.Root));
+            Assert.False(loaded);
+        }
+
+        [Fact]
+        public void TableWithoutAYAxisIsReportedAndShowsOnlyItsXRatio()
+        {
+            string csv = File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv")).Replace("FOLDER,,,,Calibration Table,", "FOLDER,,,,Sensor Table,,,30,TRUE,Sensor\nADJUSTABLE_TABLE,,,,,,Sensor Table,30,TRUE,0,aiIM_CalTable,bPercent100,32,xAD5Volt,,,,\nFOLDER,,,,Calibration Table,");
+            frmMain m = Main(new byte[PribeRaFile.sizeV5], csv);
+            // The program reports that it cannot build the table, then shows the axis ratios.
+            Assert.StartsWith("Error Creating DataTable", Message(() => Folder(m, "aiIM_CalTable")));
+            m.setAxisStatusText();
+            Assert.Equal(" X Axis: 1:1", ((StatusBarPanel)typeof(frmMain).GetField("sbpXAxis", Any).GetValue(m)).Text);
+            Assert.Equal("", ((StatusBarPanel)typeof(frmMain).GetField("sbpYAxis", Any).GetValue(m)).Text);
         }
 
         [Fact]
@@ -189,6 +233,15 @@ namespace CalroRen.Tests
             map[0] = 0xFF; map[1] = 0xFF;   // the Fuel Map's first cell, above its 8191
             typeof(frmControlView).GetField("Dont_Show_BadList", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, (byte)0);
             Assert.Equal("This ECU contains some corrupt values. Would you like to see Specific Details", Message(() => cv.DataCheck(map)));
+
+            // An output pin past the last counter slot is listed as a bad value, not counted.
+            var pwm = new frmControlView("p");
+            LoadTree(pwm, "tfolder.csv", "tfolder.mem", File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv")).Replace("aiST_Enable,bOffOn", "aiST_Enable,bOutputPinPWM"));
+            typeof(frmControlView).GetMethod("BuildFolderIDMap", Any).Invoke(pwm, null);
+            map = Map();
+            map[6288] = 11;
+            typeof(frmControlView).GetField("Dont_Show_BadList", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, (byte)0);
+            Assert.Equal("This ECU contains some corrupt values. Would you like to see Specific Details", Message(() => pwm.DataCheck(map)));
         }
 
         [Fact]
@@ -221,11 +274,29 @@ namespace CalroRen.Tests
                     Assert.Equal("3592", ((TextBox)typeof(frmMemory).GetField("txtEnd", Any).GetValue(f)).Text);
                     ((TextBox)typeof(frmMemory).GetField("txtValue", Any).GetValue(f)).Text = "1200";
                     Handler(f, "OnWrite");
+                    Assert.Equal(new byte[] { 0x04, 0xB0 }, sent);
+                }
+                using (var f = new frmMemory(null, 3592, 4, 1))
+                {
+                    Handler(f, "OnLoad");
+                    ((TextBox)typeof(frmMemory).GetField("txtValue", Any).GetValue(f)).Text = "70000";
+                    Handler(f, "OnWrite");
+                    Assert.Equal(new byte[] { 0x00, 0x01, 0x11, 0x70 }, sent);
+                }
+                // With the start cleared, a new value or increment leaves Write off.
+                using (var f = new frmMemory(null, 3592, 2, 1))
+                {
+                    Handler(f, "OnLoad");
+                    var write = (Button)typeof(frmMemory).GetField("btnWrite", Any).GetValue(f);
+                    ((TextBox)typeof(frmMemory).GetField("txtStart", Any).GetValue(f)).Text = "";
+                    ((TextBox)typeof(frmMemory).GetField("txtValue", Any).GetValue(f)).Text = "5";
+                    Assert.False(write.Enabled);
+                    ((TextBox)typeof(frmMemory).GetField("txtInc", Any).GetValue(f)).Text = "1";
+                    Assert.False(write.Enabled);
                 }
             }
             finally { WolfGrid.OnAddToQueue -= q; WolfGrid.SendRefresh -= r; }
             Assert.Equal(3592, at);
-            Assert.Equal(new byte[] { 0x04, 0xB0 }, sent);
         }
 
         [Fact]

@@ -61,7 +61,7 @@ namespace CalroRen.Tests
             t.Start();
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Flatten(Control c) =>
+        internal static System.Collections.Generic.IEnumerable<Control> Flatten(Control c) =>
             c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Flatten(x)));
 
         [Fact]

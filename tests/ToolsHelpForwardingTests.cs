@@ -209,6 +209,21 @@ namespace CalroRen.Tests
         }
 
         [Fact]
+        public void TreeBuiltWithoutTheMainFormOpensNoHelpOnARightClick()
+        {
+            using (var cv = new frmControlView("r") { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) })
+            {
+                TreeNode node = cv.Root.Nodes.Add("Fuel");
+                cv.Show();
+                Application.DoEvents();
+                Cursor.Position = cv.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+                Call(cv, "Root_MouseClick", cv.Root, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.Same(node, cv.Root.GetNodeAt(cv.PointToClient(Cursor.Position)));
+                Assert.Null(typeof(frmControlView).GetField("helpWindow", Any).GetValue(cv));
+            }
+        }
+
+        [Fact]
         public void AdminFolderIsLoadedOnlyInAdminMode()
         {
             Assert.DoesNotContain(Names(LoadTree(false, out _).Nodes), n => n == "Runtime Data");

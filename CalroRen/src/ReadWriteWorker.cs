@@ -508,17 +508,23 @@ namespace CalroRen
 							{
 								
 								// Port 0 lets the runtime pick a free client port. The emulator
-								// proxy is created only once, and a failed ping leaves emu set, so
-								// later passes do not ping it again.
+								// proxy is created only once; each pass pings it, so an emulator
+								// started later is still found.
 								HttpChannel ch = new HttpChannel(0);
 								ChannelServices.RegisterChannel(ch);
 
 								MarshalByRefObject rm = (MarshalByRefObject)RemotingServices.Connect(typeof(IWolfECUEmulator),"http://localhost:65100/foyoec");
 								emu = rm as IWolfECUEmulator;
-								if (emu != null)
+							}
+							if (emu != null)
+							{
+								try
 								{
 									emu.SetRTDList(rtdList);
 									bPong = emu.Ping();
+								}
+								catch
+								{
 								}
 							}
 

@@ -261,7 +261,9 @@ namespace CalroRen
                 Point screenPos = this.PointToClient(Cursor.Position);
 
                 TreeNode tn= Root.GetNodeAt(screenPos);
-                if (tn != null)
+                // Only the form built with the main form and its right panel has a place for the
+                // help window.
+                if (tn != null && frmMain != null)
                     OpenHelpWindow(tn);
             }
         }
@@ -477,9 +479,10 @@ namespace CalroRen
                 // types stops them matching without any error.
                 if (dt == "CalroRen.bOutputSignalMC" || dt == "CalroRen.bOutputPinDigital")  // non PWM items
                 {
-                    // A value of 0 means no output assigned. Any value of 1 or more is used
-                    // directly as the counter slot.
-                    if (val >= 1)
+                    // A value of 0 means no output assigned. Any value from 1 up to the last
+                    // counter slot is used directly as the slot; a larger one is left to the
+                    // value check below.
+                    if (val >= 1 && val < size)
                     {
                         if (loopcount == 0) //multiple instances of O/P: so increment the amount of 'switches' using said O/P
                         {
@@ -495,12 +498,13 @@ namespace CalroRen
                 }
                 else if (dt == "CalroRen.bOutputPinPWM")
                 {
-                    if (val >= 1)
+                    if (val >= 1 && val + 22 < size)
                     {
                         Is_Red_Component = 1;  // true
                         // PWM values below 8 share counter slots with the non-PWM outputs of the
                         // same number. Values of 8 and up are shifted by 22, e.g. val 8 goes to
-                        // slot 30. The counter array has slots 0 to 32.
+                        // slot 30. The counter array has slots 0 to 32, so values above 10 are
+                        // left to the value check below.
                         if (val < 8)  // these are PWM_0 thru PWM_7
                         {
                             if (loopcount == 0) //multiple instances of O/P: so increment the amount of 'switches' using said O/P
@@ -1023,6 +1027,7 @@ namespace CalroRen
 			catch(Exception)
 			{
 				MessageBox.Show("There was a problem processing files " + strEncPersonality + " and " + strEncMem);
+				result = false;
 			}   
             
             return result;

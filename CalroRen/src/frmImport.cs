@@ -438,6 +438,7 @@ namespace CalroRen
 			bool bChanged	= false;
 			lv4.Items.Clear();
 			lv5.Items.Clear();
+			btnImport.Enabled = false;
 
 
 

@@ -80,6 +80,7 @@ namespace CalroRen
             if ( !LoadFilesAndInitializeApp() )
             {
                 Close();
+                return;
             }
             else
             {
@@ -793,7 +794,7 @@ namespace CalroRen
 				{
 					sbpXAxis.Text				= " X Axis: 1:" + wa.xAxis.AxisRatio.ToString();
 				
-					if ( wa.yAxis.AxisRatio != 0 )
+					if ( wa.yAxis != null && wa.yAxis.AxisRatio != 0 )
 					{
 						sbpYAxis.Text			= " Y Axis: 1:" + wa.yAxis.AxisRatio.ToString();
 					}

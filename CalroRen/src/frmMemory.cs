@@ -374,6 +374,15 @@ namespace CalroRen
 					data[1] = temp[0];
 					data[0] = temp[1];
 				}
+				else if(rbtFour.Checked)
+				{
+					double value = valueTwo + (double)i * inc;
+					if(value > uint.MaxValue) value = uint.MaxValue;
+					if(value < 0) value = 0;
+					// High byte first, as for two-byte cells.
+					data = BitConverter.GetBytes((uint)Math.Round(value,0));
+					Array.Reverse(data);
+				}
 				// Cell i goes at byte offset i * size in the block.
 				Array.Copy(data,0,allData,i * size,size);
 			}
@@ -387,7 +396,8 @@ namespace CalroRen
 			{
 				if(PribeRa.PribeRaGeneral.IsDecimal(txtValue.Text) && float.TryParse(txtValue.Text, out float convert))
 				{
-					btnWrite.Enabled = true;
+					// Write follows the address fields again, as when they were last edited.
+					OnStartChanged(sender, e);
 					if(rbtOne.Checked)
 					{
 						if(convert > 255)
@@ -536,7 +546,10 @@ namespace CalroRen
 		{
 			if(txtInc.Text.Length != 0)
 			{
-				btnWrite.Enabled = PribeRa.PribeRaGeneral.IsDecimal(txtInc.Text);							
+				if(PribeRa.PribeRaGeneral.IsDecimal(txtInc.Text))
+					OnStartChanged(sender, e);
+				else
+					btnWrite.Enabled = false;
 			}
 			else
 			{

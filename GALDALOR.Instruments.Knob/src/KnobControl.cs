@@ -583,8 +583,6 @@ namespace GALDALOR.Instruments.Knob
 			{
 				float	angle = ((IScale)scale).GetAngleFromPoint(new PointF(_X, _Y));
 
-				_knobScale = scale;
-
 				foreach (Dial dial in scale.Dials)
 				{
 					double	m = ((IScale)scale).GetPosition(dial.Value);
@@ -599,6 +597,7 @@ namespace GALDALOR.Instruments.Knob
 					{
 						minimum = delta;
 						_dial = dial;
+						_knobScale = scale;
 					}
 
 				}
@@ -880,7 +879,7 @@ namespace GALDALOR.Instruments.Knob
         /// </summary>
         private bool _dragging;
 
-        private KnobDesigner()
+        public KnobDesigner()
         {
         }
 

@@ -772,15 +772,14 @@ namespace PribeRa
         {
             rawValue = RawValue(readArea);
             // Values of 1000 and above are treated as wrapped negatives of a 16-bit counter.
-            // Example: 65530 gives -5. Because the subtraction uses 65535 instead of 65536, 0xFFFF
-            // maps to 0.
+            // Example: 65531 gives -5, and 0xFFFF gives -1.
             if (rawValue < 1000)
             {
                 return rawValue;
             }
             else
             {
-                return (rawValue - 65535);
+                return ((double)rawValue - 65536);
             }
         }
         override public double GetMaxY(double maxY)
@@ -1342,7 +1341,7 @@ namespace PribeRa
 
             // Each raw count stands for 65536 timer steps of 8 microseconds, in seconds. Example:
             // 1 gives about 0.524, which rounds to 1 at the "0" format.
-            return (double)(rawValue * 65536 * 8 / 1000000.0);
+            return (double)rawValue * 65536 * 8 / 1000000.0;
         }
         override public string FormattedValue(byte[] readArea, ref UInt32 rawValue)
         {

@@ -304,8 +304,8 @@ namespace PribeRa
 						{
 							alAbsolute.Add(rdi);
 							// maxRAM only grows and is not reset between calls, so the buffer
-							// never shrinks.
-							if(rdi.ZeroBasedOffset>maxRAM)
+							// never shrinks. It grows to the end of any item that passes it.
+							if(rdi.ZeroBasedOffset+rdi.Size>maxRAM)
 							{
 								maxRAM=rdi.ZeroBasedOffset;
 								maxRAM+=rdi.Size;
@@ -462,9 +462,9 @@ namespace PribeRa
 							{
 								rdi.Routing=fields[(int)RTDField.DisplayRouting].ToString();
 							}
-							// The context column is read only when there are exactly six fields,
-							// so lines with more columns get no context text.
-							if(fields.Length==6)
+							// The context column is read when the line reaches it; columns after
+							// it are not read.
+							if(fields.Length>=6)
 							{
 								if(fields[(int)RTDField.DatalogContextMenu].ToString().Length!=0)
 								{
