@@ -13,8 +13,8 @@ namespace CalroRen.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        // Encrypts a settings pair as the program keeps it and loads it into a tree.
-        static WolfTree LoadTree(frmControlView cv, string csv, string mem, string csvText = null)
+        // Encrypts a settings pair as the program keeps it and loads it into the form's tree.
+        static bool Load(frmControlView cv, string csv, string mem, string csvText = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "maptools");
             Directory.CreateDirectory(dir);
@@ -22,7 +22,12 @@ namespace CalroRen.Tests
             File.WriteAllText(c + ".plain", csvText ?? File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), csv)));
             new IxdeLio().EncryptFile(c + ".plain", c + ".enc");
             new IxdeLio().EncryptFile(Path.Combine(DataFilesTests.DataDir(), mem), m + ".enc");
-            Assert.True(cv.LoadPersonalityFile(c + ".enc", m + ".enc", cv.Root));
+            return cv.LoadPersonalityFile(c + ".enc", m + ".enc", cv.Root);
+        }
+
+        static WolfTree LoadTree(frmControlView cv, string csv, string mem, string csvText = null)
+        {
+            Assert.True(Load(cv, csv, mem, csvText));
             return cv.Root;
         }
 
@@ -182,14 +187,9 @@ namespace CalroRen.Tests
         [Fact]
         public void SettingsThatFailToParseAreNotTakenAsLoaded()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "maptools"), c = Path.Combine(dir, "bad.enc"), m = Path.Combine(dir, "badmem.enc");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(c + ".plain", File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv")).Replace(",iMilliSecond,2048", ",iNoSuchType,2048"));
-            new IxdeLio().EncryptFile(c + ".plain", c);
-            new IxdeLio().EncryptFile(Path.Combine(DataFilesTests.DataDir(), "tfolder.mem"), m);
-            var cv = new frmControlView("bad");
+            string csv = File.ReadAllText(Path.Combine(DataFilesTests.DataDir(), "tfolder.csv")).Replace(",iMilliSecond,2048", ",iNoSuchType,2048");
             bool loaded = true;
-            Message(() => loaded = cv.LoadPersonalityFile(c, m, cv.Root));
+            Message(() => loaded = Load(new frmControlView("bad"), "bad.csv", "tfolder.mem", csv));
             Assert.False(loaded);
         }
 
@@ -231,8 +231,10 @@ namespace CalroRen.Tests
             typeof(frmControlView).GetMethod("BuildFolderIDMap", Any).Invoke(cv, null);
             var map = Map();
             map[0] = 0xFF; map[1] = 0xFF;   // the Fuel Map's first cell, above its 8191
-            typeof(frmControlView).GetField("Dont_Show_BadList", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, (byte)0);
-            Assert.Equal("This ECU contains some corrupt values. Would you like to see Specific Details", Message(() => cv.DataCheck(map)));
+            FieldInfo dontShow = typeof(frmControlView).GetField("Dont_Show_BadList", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            const string corrupt = "This ECU contains some corrupt values. Would you like to see Specific Details";
+            dontShow.SetValue(null, (byte)0);
+            Assert.Equal(corrupt, Message(() => cv.DataCheck(map)));
 
             // An output pin past the last counter slot is listed as a bad value, not counted.
             var pwm = new frmControlView("p");
@@ -240,8 +242,8 @@ namespace CalroRen.Tests
             typeof(frmControlView).GetMethod("BuildFolderIDMap", Any).Invoke(pwm, null);
             map = Map();
             map[6288] = 11;
-            typeof(frmControlView).GetField("Dont_Show_BadList", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, (byte)0);
-            Assert.Equal("This ECU contains some corrupt values. Would you like to see Specific Details", Message(() => pwm.DataCheck(map)));
+            dontShow.SetValue(null, (byte)0);
+            Assert.Equal(corrupt, Message(() => pwm.DataCheck(map)));
         }
 
         [Fact]
